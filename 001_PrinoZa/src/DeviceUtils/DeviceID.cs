@@ -15,6 +15,6 @@ namespace PrinoZa.DeviceUtils
         PowerMonitor,
         RIO,
         Keypad,
-        PentairDTM
+        VelviriaDTM
     };
 }

@@ -8,22 +8,22 @@ namespace PrinoZa.FirmwareUpload
         /// <summary>
         /// The maximum payload;
         /// </summary>
-        public const ushort MAX_PAYLOAD = 261;
+        public const ushort MAX_PAY_LOAD_LENGTH = 261;
 
         /// <summary>
         /// The frame end.
         /// </summary>
-        public const byte FRAME_END = 0;
+        public const byte FRAME_END_DELIMITER = 0;
 
         /// <summary>
         /// The frame start.
         /// </summary>
-        public const byte FRAME_START = 255;
+        public const byte FRAME_START_DELIMITER = 255;
 
         /// <summary>
         /// The payload end.
         /// </summary>
-        public const byte PAYLOAD_END = 254;
+        public const byte PAY_LOAD_END = 254;
 
         /// <summary>
         /// The CRC-24 decoded size.
@@ -91,8 +91,8 @@ namespace PrinoZa.FirmwareUpload
             // The char is compared with the byte markers by numeric value, so only U+00FF, U+00FE
             // and U+0000 are rejected. Keeping the start, payload-end and frame-end markers out of
             // the payload stops them being read as delimiters.
-            if (character == FRAME_START || character == PAYLOAD_END || 
-                character == FRAME_END)
+            if (character == FRAME_START_DELIMITER || character == PAY_LOAD_END || 
+                character == FRAME_END_DELIMITER)
             {
                 return false;
             }

@@ -747,7 +747,7 @@ namespace PrinoZa.KeyPadAndLogger
                             TimeSpan difference = dataBlockTimeStamp - StartTime;
 
                             // A block failing its CRC adds neither a CSV line nor chart points.
-                            bool isValidCRC = (DecodeData.CheckCRC(dataBlock) == DecodeData.EResult.Success);
+                            bool isValidCRC = (DecodeData.CheckCRC(dataBlock) == DecodeData.CRC_CHECK.OK);
                             if (isValidCRC)
                             {
                                 dataLine2 += strTimeStamp;
@@ -1101,7 +1101,7 @@ namespace PrinoZa.KeyPadAndLogger
                             string strTimeStamp = dataBlockTimeStamp.ToString("yyyy-MM-dd HH:mm:ss");
                             TimeSpan difference = dataBlockTimeStamp - StartTime;
 
-                            bool isValidCRC = (DecodeData.CheckCRC(dataBlock) == DecodeData.EResult.Success);
+                            bool isValidCRC = (DecodeData.CheckCRC(dataBlock) == DecodeData.CRC_CHECK.OK);
                             if (isValidCRC)
                             {
                                 dataLine2 += strTimeStamp;
@@ -1222,7 +1222,7 @@ namespace PrinoZa.KeyPadAndLogger
 
                             // The CRC is checked before the timestamp is read, and a bad block is
                             // skipped.
-                            bool isValidCRC = (DecodeData.CheckCRC(dataBlock) == DecodeData.EResult.Success);
+                            bool isValidCRC = (DecodeData.CheckCRC(dataBlock) == DecodeData.CRC_CHECK.OK);
                             if (isValidCRC)
                             {
                                 DateTime dataBlockTimeStamp;

@@ -1,0 +1,233 @@
+// Stand-in for the commercial wclBluetooth library, which NuGet does not serve. It has only the
+// members that PrinoZa.BluetoothLE calls, and one simulated radio and peripheral: the peripheral
+// has one service with the IXLANEX data exchange characteristic, takes each written value as
+// console input for Peripheral.Console, and sends back each reply piece as a notification.
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Threading;
+
+namespace wclCommunication
+{
+    public enum wclClientState { csDisconnected, csConnecting, csConnected, csDisconnecting }
+}
+
+namespace wclBluetooth
+{
+    using wclCommunication;
+
+    public enum wclGattOperationFlag { goNone }
+
+    public enum wclGattProtectionLevel { plNone }
+
+    public delegate void wclClientConnectionConnectEvent(object Sender, int Error);
+
+    public delegate void wclClientConnectionDisconnectEvent(object Sender, int Reason);
+
+    public delegate void wclGattCharacteristicChangedEvent(object Sender, ushort Handle, byte[] Value);
+
+    /// <summary>
+    /// The simulated peripheral. Console turns the text written to the data exchange
+    /// characteristic into the notification pieces sent back; null means no reply.
+    /// </summary>
+    public static class Peripheral
+    {
+        public const string ServiceUuid = "49535343-fe7d-4ae5-8fa9-9fafd205e455";
+        public const string DataExchangeUuid = "49535343-1e4d-4bd9-ba61-23c647249616";
+        public const ushort DataExchangeHandle = 0x20;
+        public static Func<string, IEnumerable<string>> Console;
+        /// <summary>
+        /// Whether the radio and the peripheral can be reached.
+        /// </summary>
+        public static bool Available = true;
+    }
+
+    public struct wclGattUuid
+    {
+        public bool IsShortUuid;
+        public ushort ShortUuid;
+        public Guid LongUuid;
+    }
+
+    public class wclGattService
+    {
+        public wclGattUuid Uuid;
+        public ushort Handle;
+    }
+
+    public class wclGattCharacteristic
+    {
+        public wclGattUuid Uuid;
+        public ushort Handle;
+        public bool IsNotifiable;
+        public bool IsIndicatable;
+    }
+
+    public class wclBluetoothRadio
+    {
+        public bool Available
+        {
+            get { return Peripheral.Available; }
+        }
+    }
+
+    public class wclBluetoothManager
+    {
+        private readonly List<wclBluetoothRadio> radios = new List<wclBluetoothRadio>();
+
+        public int Open()
+        {
+            radios.Clear();
+            radios.Add(new wclBluetoothRadio());
+            return 0;
+        }
+
+        public int Close()
+        {
+            radios.Clear();
+            return 0;
+        }
+
+        public int Count
+        {
+            get { return radios.Count; }
+        }
+
+        public wclBluetoothRadio this[int index]
+        {
+            get { return radios[index]; }
+        }
+    }
+
+    public class wclGattClient
+    {
+        /// <summary>Not connected, or the peripheral is out of reach.</summary>
+        public const int WCL_E_BLUETOOTH_LE_DEVICE_NOT_FOUND = 0x00051018;
+        /// <summary>The characteristic was not subscribed for notifications.</summary>
+        public const int WCL_E_BLUETOOTH_LE_ATTRIBUTE_NOT_FOUND = 0x0005101A;
+
+        private bool subscribed;
+
+        public event wclClientConnectionConnectEvent OnConnect;
+        public event wclClientConnectionDisconnectEvent OnDisconnect;
+        public event wclGattCharacteristicChangedEvent OnCharacteristicChanged;
+
+        public wclClientState State { get; private set; }
+        public long Address { get; set; }
+
+        /// <summary>
+        /// Connects on another thread and raises OnConnect there, as the library does.
+        /// </summary>
+        public int Connect(wclBluetoothRadio radio)
+        {
+            if ((radio == null) || !radio.Available)
+            {
+                return WCL_E_BLUETOOTH_LE_DEVICE_NOT_FOUND;
+            }
+            State = wclClientState.csConnecting;
+            new Thread(() =>
+            {
+                State = wclClientState.csConnected;
+                OnConnect?.Invoke(this, 0);
+            }) { IsBackground = true }.Start();
+            return 0;
+        }
+
+        public int Disconnect()
+        {
+            if (State == wclClientState.csDisconnected)
+            {
+                return WCL_E_BLUETOOTH_LE_DEVICE_NOT_FOUND;
+            }
+            State = wclClientState.csDisconnected;
+            subscribed = false;
+            OnDisconnect?.Invoke(this, 0);
+            return 0;
+        }
+
+        public int ReadServices(wclGattOperationFlag flag, out wclGattService[] services)
+        {
+            services = null;
+            if (State != wclClientState.csConnected)
+            {
+                return WCL_E_BLUETOOTH_LE_DEVICE_NOT_FOUND;
+            }
+            services = new[]
+            {
+                new wclGattService { Uuid = new wclGattUuid { IsShortUuid = true, ShortUuid = 0x180A }, Handle = 0x01 },
+                new wclGattService { Uuid = new wclGattUuid { LongUuid = new Guid(Peripheral.ServiceUuid) }, Handle = 0x10 }
+            };
+            return 0;
+        }
+
+        public int ReadCharacteristics(wclGattService service, wclGattOperationFlag flag, out wclGattCharacteristic[] characteristics)
+        {
+            characteristics = null;
+            if (State != wclClientState.csConnected)
+            {
+                return WCL_E_BLUETOOTH_LE_DEVICE_NOT_FOUND;
+            }
+            if (service.Uuid.IsShortUuid)
+            {
+                characteristics = new[] { new wclGattCharacteristic { Uuid = new wclGattUuid { IsShortUuid = true, ShortUuid = 0x2A29 }, Handle = 0x02 } };
+            }
+            else
+            {
+                characteristics = new[]
+                {
+                    new wclGattCharacteristic { Uuid = new wclGattUuid { IsShortUuid = true, ShortUuid = 0x2A00 }, Handle = 0x11 },
+                    new wclGattCharacteristic { Uuid = new wclGattUuid { LongUuid = new Guid(Peripheral.DataExchangeUuid) }, Handle = Peripheral.DataExchangeHandle, IsNotifiable = true }
+                };
+            }
+            return 0;
+        }
+
+        public int WriteClientConfiguration(wclGattCharacteristic characteristic, bool subscribe, wclGattOperationFlag flag, wclGattProtectionLevel protection)
+        {
+            if (State != wclClientState.csConnected)
+            {
+                return WCL_E_BLUETOOTH_LE_DEVICE_NOT_FOUND;
+            }
+            if (characteristic.Handle != Peripheral.DataExchangeHandle)
+            {
+                return WCL_E_BLUETOOTH_LE_ATTRIBUTE_NOT_FOUND;
+            }
+            subscribed = subscribe;
+            return 0;
+        }
+
+        public int Subscribe(wclGattCharacteristic characteristic)
+        {
+            return ((State == wclClientState.csConnected) && subscribed) ? 0 : WCL_E_BLUETOOTH_LE_ATTRIBUTE_NOT_FOUND;
+        }
+
+        /// <summary>
+        /// Hands the written text to the peripheral's console; its reply pieces come back as
+        /// notifications on another thread.
+        /// </summary>
+        public int WriteCharacteristicValue(wclGattCharacteristic characteristic, byte[] value, wclGattProtectionLevel protection)
+        {
+            if (State != wclClientState.csConnected)
+            {
+                return WCL_E_BLUETOOTH_LE_DEVICE_NOT_FOUND;
+            }
+            if (!subscribed || (characteristic.Handle != Peripheral.DataExchangeHandle))
+            {
+                return WCL_E_BLUETOOTH_LE_ATTRIBUTE_NOT_FOUND;
+            }
+            IEnumerable<string> reply = Peripheral.Console?.Invoke(Encoding.ASCII.GetString(value));
+            if (reply != null)
+            {
+                new Thread(() =>
+                {
+                    foreach (string piece in reply)
+                    {
+                        Thread.Sleep(5);
+                        OnCharacteristicChanged?.Invoke(this, characteristic.Handle, Encoding.ASCII.GetBytes(piece));
+                    }
+                }) { IsBackground = true }.Start();
+            }
+            return 0;
+        }
+    }
+}
