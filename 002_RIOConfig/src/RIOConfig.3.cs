@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using PrinoZa.ThreadSafe;
 using PrinoZa.FirmwareUpload;
-using PrinoZa.DeviceProgrammer;
 using PrinoZa;
 using PrinoZa.RIO;
 using PrinoZa.KeyPadAndLogger;
@@ -17,12 +16,10 @@ using System.ComponentModel;
 using Microsoft.Win32;
 using System.Runtime.Serialization.Formatters.Binary;
 using PrinoZa.Versioning;
-using ZentevikCaalert;
 using PrinoZa.FileUtils;
 using RIOConfig.Properties;
 using AutoUpdaterDotNET;
 using System.Security.Policy;
-using DeviceProg;
 
 namespace RIOConfig
 {
@@ -480,9 +477,9 @@ namespace RIOConfig
                 List<FirmwareFileVersionInfo> files = null;
                 FirmwareFileVersionInfo highestVersion = null;
 
-                // Only files for the RIO logger device type are listed, and "*" matches any file
+                // Only files for the RIO firmware device type are listed, and "*" matches any file
                 // name.
-                files = FirmwareFileVersionInfo.GetLatestFirmware("*", DeviceType.GALNOZORioLogger, out highestVersion);
+                files = FirmwareFileVersionInfo.GetLatestFirmware("*", DeviceType.RIOFirmware, out highestVersion);
                 if (files.Count == 0)
                 {
                     if (bShowMsg)
@@ -568,7 +565,7 @@ namespace RIOConfig
                 if (e.Result is UploadCompletionInfo)
                 {
                     UploadCompletionInfo uci = (UploadCompletionInfo)e.Result;
-                    if (uci.Result == UploadCompletionInfo.UploadResult.Success)
+                    if (uci.Result == UploadCompletionInfo.UploadResult.SUCCESS)
                     {
                         // recovery success
                         MessageBox.Show(this, uci.CompletionMessage + Environment.NewLine, "Recovery Success",
@@ -627,7 +624,7 @@ namespace RIOConfig
                     if (RecoverFirmwareBGW.CancellationPending)
                     {
                         // break the BGW loops on CancellationPending
-                        uci.Result = UploadCompletionInfo.UploadResult.Cancelled;
+                        uci.Result = UploadCompletionInfo.UploadResult.CANCELLED;
                         break;
                     }
 
@@ -688,7 +685,7 @@ namespace RIOConfig
 
                                 // Success stops the scan. Any other result falls through, and the
                                 // loop tries the next port.
-                                if (uci.Result == UploadCompletionInfo.UploadResult.Success)
+                                if (uci.Result == UploadCompletionInfo.UploadResult.SUCCESS)
                                 {
                                     uci.CompletionMessage = "Firmware recovered to version " + uci.FirmwareFileInfo.Version.AsString + Environment.NewLine + Environment.NewLine
                                                           + "You will have to reconnect to the RIO.";
@@ -698,15 +695,15 @@ namespace RIOConfig
                                 else
                                 {
                                     uci.CompletionMessage += Environment.NewLine;
-                                    if (uci.Result == UploadCompletionInfo.UploadResult.ConnectionFail)
+                                    if (uci.Result == UploadCompletionInfo.UploadResult.CONNECT_FAILED)
                                     {
                                         uci.CompletionMessage += "Connection to RIO bootloader failed on port " + serialIO.PortName + Environment.NewLine;
                                     }
-                                    if (uci.Result == UploadCompletionInfo.UploadResult.Cancelled)
+                                    if (uci.Result == UploadCompletionInfo.UploadResult.CANCELLED)
                                     {
                                         uci.CompletionMessage += "Firmware recovery cancelled on port " + serialIO.PortName + Environment.NewLine;
                                     }
-                                    if (uci.Result == UploadCompletionInfo.UploadResult.Timeout)
+                                    if (uci.Result == UploadCompletionInfo.UploadResult.TIMEOUT)
                                     {
                                         uci.CompletionMessage += "RIO bootloader timeout occured on port" + serialIO.PortName + Environment.NewLine;
                                     }
@@ -717,7 +714,7 @@ namespace RIOConfig
                         {
                             // A port that refuses bootloader mode marks the result as a general
                             // failure, but the scan still continues to the next port.
-                            uci.Result = UploadCompletionInfo.UploadResult.GeneralFail;
+                            uci.Result = UploadCompletionInfo.UploadResult.FAILED;
                             uci.CompletionMessage += "Failed to put RIO into bootloader mode on port " + serialIO.PortName + Environment.NewLine;
                         }
                     }
@@ -727,7 +724,7 @@ namespace RIOConfig
             {
                 // An exception ends the whole scan, and its message replaces any text gathered so
                 // far.
-                uci.Result = UploadCompletionInfo.UploadResult.GeneralFail;
+                uci.Result = UploadCompletionInfo.UploadResult.FAILED;
                 uci.CompletionMessage = ex.Message;
             }
         }

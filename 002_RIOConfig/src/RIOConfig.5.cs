@@ -4,7 +4,6 @@ using System.Net.NetworkInformation;
 using System.Threading;
 using System.Windows.Forms;
 using System.Management;
-using PrinoZa.FtpUtilities;
 using PrinoZa.Versioning;
 using System.IO.Compression;
 using AutoUpdaterDotNET;

@@ -7,7 +7,6 @@ using PrinoZa.RIO;
 using System.Threading;
 using System.Diagnostics;
 using System.IO;
-using PrinoZa.DataStreamDll;
 using System.Linq;
 using PrinoZa.FirmwareUpload;
 using PrinoZa.FileUtils;
@@ -680,7 +679,7 @@ namespace RIOConfig
                         // The newest RIO firmware file found is compared with the module's
                         // version. Only a strictly newer file flags the label red and shows the
                         // update button.
-                        FirmwareFileVersionInfo.GetLatestFirmware("*", DeviceType.RIO, out ffvi);
+                        FirmwareFileVersionInfo.GetLatestFirmware("*", DeviceType.RIOFirmware, out ffvi);
                         // When no firmware file is found, the label colour, update button and
                         // tooltip are left as they were.
                         if (ffvi != null)
