@@ -10,7 +10,13 @@ export XDG_DATA_HOME="$(mktemp -d)"
 export MONO_IOMAP=all
 runner="$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"
 set +e
-mono "$runner" tests/bin/Release/net48/PrinoZa.Tests.dll -noshadow -parallel none | tee /tmp/xunit-output.txt
+# The form tests need a display: Xvfb where there is none.
+tests=tests/bin/Release/net48/PrinoZa.Tests.dll
+if [ -n "$DISPLAY" ]; then
+    mono "$runner" "$tests" -noshadow -parallel none | tee /tmp/xunit-output.txt
+else
+    xvfb-run -a -s "-screen 0 1280x800x24" mono "$runner" "$tests" -noshadow -parallel none | tee /tmp/xunit-output.txt
+fi
 status=${PIPESTATUS[0]}
 set -e
 summary=$(grep -E "Total: [0-9]+" /tmp/xunit-output.txt | tail -n 1)

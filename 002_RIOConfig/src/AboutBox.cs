@@ -31,6 +31,14 @@ namespace RIOConfig
             this.textBoxDescription.Text = assembly.GetCustomAttribute<AssemblyDescriptionAttribute>()?.Description ?? string.Empty;
         }
 
+        /// <summary>
+        /// The box may be shown modeless, where the button's DialogResult alone does not close it.
+        /// </summary>
+        private void okButton_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
         private static string AssemblyProduct(Assembly assembly)
         {
             return assembly.GetCustomAttribute<AssemblyProductAttribute>()?.Product ?? assembly.GetName().Name;
@@ -100,6 +108,7 @@ namespace RIOConfig
             this.okButton.Size = new Size(75, 26);
             this.okButton.TabIndex = 0;
             this.okButton.Text = "&OK";
+            this.okButton.Click += new EventHandler(this.okButton_Click);
             // 
             // AboutBox
             // 
