@@ -222,7 +222,7 @@ namespace PrinoZa.RIO
             StringBuilder sb = new StringBuilder();
             if (value.Length == 0)
             {
-                sb.Append("\nserialNumber   6\r\n");
+                sb.Append("\nserialNumber\r\n");
             }
             else
             {
@@ -965,7 +965,8 @@ namespace PrinoZa.RIO
                 {
                     port.DiscardOutBuffer();
                     port.DiscardInBuffer();
-                    port.ReadExisting();
+                    if (port.BytesToRead > 0)
+                        port.ReadExisting();
                     StringBuilder sb = IDCommand();
                     port.Write(sb.ToString());
                     System.Threading.Thread.Sleep(100);
@@ -3608,7 +3609,8 @@ namespace PrinoZa.RIO
                     StringBuilder sb = new StringBuilder();
                     sb.Append(TERMINATION_CHAR);
                     port.Write(sb.ToString());
-                    port.ReadExisting();
+                    if (port.BytesToRead > 0)
+                        port.ReadExisting();
                     port.DiscardOutBuffer();
                     port.DiscardInBuffer();
                     sb = BootloaderCommand();
