@@ -15,7 +15,7 @@ SerialPort.GetPortNames finds it), the way PrinoZa.RIO.RioModule and the firmwar
   is written to the --image file, and the console comes back.
 
 Usage: rio_device.py --link /dev/ttyUSB0 [--version 1.2.6] [--serial 0] [--hardware-id 5]
-                     [--hw-revision 3] [--image rio-image.bin]
+                     [--part-id GALNOZO_RIO] [--hw-revision 3] [--image rio-image.bin]
 """
 import argparse
 import base64
@@ -75,6 +75,7 @@ class Rio:
     def __init__(self, args):
         self.version = args.version
         self.hardware_id = args.hardware_id
+        self.part_id = args.part_id
         self.hw_revision = args.hw_revision
         self.image_path = args.image
         self.serial = args.serial
@@ -129,7 +130,7 @@ class Rio:
         words = line.split()
         command, values = words[0], words[1:]
         if command == 'id':
-            return ['%s %s GALNOZO_RIO %s' % (self.serial, self.hardware_id, self.version)]
+            return ['%s %s %s %s' % (self.serial, self.hardware_id, self.part_id, self.version)]
         if command == 'configuration' and values:
             key = values[0]
             if key not in self.config:
@@ -238,6 +239,7 @@ def main():
     parser.add_argument('--version', default='1.2.6', help='firmware version reported by id')
     parser.add_argument('--serial', default='0', help='serial number')
     parser.add_argument('--hardware-id', default='5', help='hardware ID reported by id')
+    parser.add_argument('--part-id', default='GALNOZO_RIO', help='part ID reported by id')
     parser.add_argument('--hw-revision', type=int, default=3, help='hardware revision told to the uploader')
     parser.add_argument('--image', default='rio-image.bin', help='file that receives an uploaded image')
     args = parser.parse_args()

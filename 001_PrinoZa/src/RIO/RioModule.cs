@@ -1718,7 +1718,7 @@ namespace PrinoZa.RIO
         }
         #endregion Network
         /// <summary>
-        /// Modbus TCP port query; returns port 0 without communicating with the RIO
+        /// Read or Set the first Modbus TCP port number (modbusTcpPort0)
         /// </summary>
         /// <param name="port"></param>
         /// <param name="mbPort"></param>
@@ -1731,8 +1731,53 @@ namespace PrinoZa.RIO
 
             mbPort = 0;
 
-            return retVal;
+            int timeOut = 0;
+            if (port == null)
+            {
+                return false;
+            }
 
+            if (!port.IsOpen)
+            {
+                return false;
+            }
+
+            do
+            {
+                try
+                {
+                    port.DiscardOutBuffer();
+                    port.DiscardInBuffer();
+                    StringBuilder sb = ModbusTCPPortNumberCommand("0", value);
+                    port.Write(sb.ToString());
+                    if (value.Length > 0) //reading back the value since we just did a write
+                    {
+                        System.Threading.Thread.Sleep(100);
+                        port.DiscardOutBuffer();
+                        port.DiscardInBuffer();
+                        sb = ModbusTCPPortNumberCommand("0", "");
+                        port.Write(sb.ToString());
+                    }
+                    System.Threading.Thread.Sleep(100);
+                    string[] lines = port.ReadExisting().Split(new string[] { "configuration modbusTcpPort0\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] subLines = lines[1].Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] portStrs = subLines[0].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+
+                    if (portStrs.Length == 1)
+                    {
+                        mbPort = int.Parse(portStrs[0]);
+                        retVal = true;
+                        break;
+                    }
+                }
+                catch (Exception)
+                {
+                    retVal = false;
+                }
+                timeOut++;
+                System.Threading.Thread.Sleep(250);
+            } while (timeOut < retries);
+            return retVal;
         }
 
 
