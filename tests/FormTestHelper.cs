@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -42,6 +43,29 @@ namespace PrinoZa.Tests
         public static void Call(object form, string method, params object[] args)
         {
             form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, args);
+        }
+
+        /// <summary>
+        /// Runs action while a timer closes every other window that opens (message boxes), and
+        /// returns the texts those windows showed.
+        /// </summary>
+        public static System.Collections.Generic.List<string> ClosingDialogs(Form main, Action action)
+        {
+            var texts = new System.Collections.Generic.List<string>();
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != main).ToList())
+                    {
+                        texts.Add(form.Text + " " + string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text)));
+                        form.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return texts;
         }
 
         /// <summary>

@@ -7,7 +7,7 @@ namespace PrinoZa.Tests
 {
     /// <summary>
     /// Starts a Python stand-in from stubs/ that answers on a pty linked in a temporary folder,
-    /// and stops it again.
+    /// and stops it again. "{folder}" in the arguments stands for that folder.
     /// </summary>
     public class StandIn : IDisposable
     {
@@ -18,7 +18,7 @@ namespace PrinoZa.Tests
             Folder = Path.Combine(Path.GetTempPath(), "standin" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
             PortName = Path.Combine(Folder, "tty");
-            process = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(RepoRoot, "stubs", script) + "\" --link " + PortName + " " + arguments)
+            process = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(RepoRoot, "stubs", script) + "\" --link " + PortName + " " + arguments.Replace("{folder}", Folder))
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true
