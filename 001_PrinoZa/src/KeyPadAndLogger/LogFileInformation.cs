@@ -261,10 +261,8 @@ namespace PrinoZa.KeyPadAndLogger
 
                     DateTime fileStartTimeStamp = DateTime.MaxValue;
                     DateTime fileEndTimeStamp = DateTime.MinValue;
-                    // These are the defaults for regular files. The STATS branch resets
-                    // firstDataBlockStartPos to the end of the header but leaves
-                    // nextBlockBlockStartPos as set here, so a STATS file's start timestamp and
-                    // StartBlockPos come from the block after the first.
+                    // These are the defaults for regular files. The STATS branch moves both to
+                    // the end of the header, where its first record starts.
                     long firstDataBlockStartPos = headerLength + dataBlockLength;
                     long nextBlockBlockStartPos = firstDataBlockStartPos;
 
@@ -273,6 +271,7 @@ namespace PrinoZa.KeyPadAndLogger
                         List<ushort> registerValuesList = new List<ushort>();
 
                         firstDataBlockStartPos = headerLength;
+                        nextBlockBlockStartPos = firstDataBlockStartPos;
                         // STATS files have no point-list block, so every block after the header is
                         // data. E.g. an 1100-byte file with a 100-byte header and 50-byte blocks
                         // gives 20.
@@ -434,6 +433,8 @@ namespace PrinoZa.KeyPadAndLogger
 
                             // Readings start after both list blocks.
                             nextBlockBlockStartPos += dataBlockLength;
+                            firstDataBlockStartPos = nextBlockBlockStartPos;
+                            NumberOfBlocks--;
                         }
                         else {
 
@@ -450,9 +451,9 @@ namespace PrinoZa.KeyPadAndLogger
 
                     DecodeData.DecodeTimeStamp(br, nextBlockBlockStartPos, out fileStartTimeStamp, "Could not read first data block timestamp");
                     // Counts whole blocks from firstDataBlockStartPos and ignores a partial tail.
-                    // E.g. length 1100, first block at 150, 50-byte blocks: (1100 - 1 - 150) / 50
-                    // = 18, so the last timestamp is read at 150 + 17 × 50 = 1000.
-                    int totalBlocks = (int)(fileLength - 1 - firstDataBlockStartPos) / dataBlockLength;
+                    // E.g. length 1100, first block at 150, 50-byte blocks: (1100 - 150) / 50
+                    // = 19, so the last timestamp is read at 150 + 18 × 50 = 1050.
+                    int totalBlocks = (int)(fileLength - firstDataBlockStartPos) / dataBlockLength;
                     // Zero blocks is reported as an error, so IsValid ends false with this
                     // message.
                     if (totalBlocks == 0) {

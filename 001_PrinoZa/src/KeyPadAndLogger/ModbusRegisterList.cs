@@ -131,7 +131,7 @@ namespace PrinoZa.KeyPadAndLogger
                         }
                         else
                         {
-                            outputString += "f" + inf.FunctionCode.ToString() + ";" + inf.Register.ToString();
+                            outputString += "f" + prevFunctionCode.ToString() + ";" + inf.Register.ToString();
                         }
                         prevRegister = inf.Register;
                         prevFunctionCode = inf.FunctionCode;
