@@ -5,6 +5,7 @@ set -e
 cd "$(dirname "$0")/.."
 bash scripts/setup.sh
 dotnet build tests/PrinoZa.Tests.csproj -c Release -nologo -v q
+dotnet build example/Example.csproj -c Release -nologo -v q
 # The pty shim lets Mono open the stand-ins' ptys as serial ports.
 gcc -shared -fPIC -O2 -o stubs/ptyshim/libptyshim.so stubs/ptyshim/ptyshim.c -ldl
 export LD_PRELOAD="$PWD/stubs/ptyshim/libptyshim.so"
