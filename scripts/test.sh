@@ -14,13 +14,17 @@ export XDG_DATA_HOME="$(mktemp -d)"
 export MONO_IOMAP=all
 runner="$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"
 set +e
-# The form tests need a display: Xvfb where there is none.
-tests=tests/bin/Release/net48/PrinoZa.Tests.dll
-if [ -n "$DISPLAY" ]; then
-    mono "$runner" "$tests" -noshadow -parallel none | tee /tmp/xunit-output.txt
-else
-    xvfb-run -a -s "-screen 0 1280x800x24" mono "$runner" "$tests" -noshadow -parallel none | tee /tmp/xunit-output.txt
+# The form tests need a display: an Xvfb of their own where there is none. -displayfd tells
+# its number once it accepts connections.
+if [ -z "$DISPLAY" ]; then
+    displayfile=$(mktemp)
+    Xvfb -displayfd 3 -screen 0 1280x800x24 -nolisten tcp -noreset 3>"$displayfile" >/tmp/xvfb-test.log 2>&1 &
+    xvfb=$!
+    trap 'kill $xvfb' EXIT
+    for i in $(seq 100); do [ -s "$displayfile" ] && break; sleep 0.1; done
+    export DISPLAY=":$(cat "$displayfile")"
 fi
+mono "$runner" tests/bin/Release/net48/PrinoZa.Tests.dll -noshadow -parallel none | tee /tmp/xunit-output.txt
 status=${PIPESTATUS[0]}
 set -e
 summary=$(grep -E "Total: [0-9]+" /tmp/xunit-output.txt | tail -n 1)
