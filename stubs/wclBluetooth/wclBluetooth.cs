@@ -1,10 +1,13 @@
 // Stand-in for the commercial wclBluetooth library, which NuGet does not serve. It has only the
-// members that PrinoZa.BluetoothLE calls, and one simulated radio and peripheral: the peripheral
-// has one service with the IXLANEX data exchange characteristic, takes each written value as
-// console input for Peripheral.Console, and sends back each reply piece as a notification.
+// members that PrinoZa.BluetoothLE calls, one radio and one peripheral: the IXLANEX module
+// stand-in (stubs/ixlanex), reached over TCP at the address in the WCL_PERIPHERAL setting
+// (environment, host:port). The peripheral has one service with the IXLANEX data exchange
+// characteristic; a value written to it goes to the module's console, and each piece of the
+// console's output (2-byte length, then the bytes) comes back as a notification.
 using System;
 using System.Collections.Generic;
-using System.Text;
+using System.IO;
+using System.Net.Sockets;
 using System.Threading;
 
 namespace wclCommunication
@@ -27,19 +30,18 @@ namespace wclBluetooth
     public delegate void wclGattCharacteristicChangedEvent(object Sender, ushort Handle, byte[] Value);
 
     /// <summary>
-    /// The simulated peripheral. Console turns the text written to the data exchange
-    /// characteristic into the notification pieces sent back; null means no reply.
+    /// Where the peripheral is reached, from the WCL_PERIPHERAL setting (host:port).
     /// </summary>
     public static class Peripheral
     {
         public const string ServiceUuid = "49535343-fe7d-4ae5-8fa9-9fafd205e455";
         public const string DataExchangeUuid = "49535343-1e4d-4bd9-ba61-23c647249616";
         public const ushort DataExchangeHandle = 0x20;
-        public static Func<string, IEnumerable<string>> Console;
-        /// <summary>
-        /// Whether the radio and the peripheral can be reached.
-        /// </summary>
-        public static bool Available = true;
+
+        public static string Address
+        {
+            get { return Environment.GetEnvironmentVariable("WCL_PERIPHERAL"); }
+        }
     }
 
     public struct wclGattUuid
@@ -67,7 +69,7 @@ namespace wclBluetooth
     {
         public bool Available
         {
-            get { return Peripheral.Available; }
+            get { return true; }
         }
     }
 
@@ -107,6 +109,7 @@ namespace wclBluetooth
         public const int WCL_E_BLUETOOTH_LE_ATTRIBUTE_NOT_FOUND = 0x0005101A;
 
         private bool subscribed;
+        private TcpClient link;
 
         public event wclClientConnectionConnectEvent OnConnect;
         public event wclClientConnectionDisconnectEvent OnDisconnect;
@@ -116,21 +119,53 @@ namespace wclBluetooth
         public long Address { get; set; }
 
         /// <summary>
-        /// Connects on another thread and raises OnConnect there, as the library does.
+        /// Connects on another thread and raises OnConnect there, as the library does. A
+        /// peripheral that does not answer gives an error code.
         /// </summary>
         public int Connect(wclBluetoothRadio radio)
         {
-            if ((radio == null) || !radio.Available)
+            string[] address = (Peripheral.Address ?? string.Empty).Split(':');
+            try
+            {
+                link = new TcpClient(address[0], int.Parse(address[1]));
+            }
+            catch (Exception)
             {
                 return WCL_E_BLUETOOTH_LE_DEVICE_NOT_FOUND;
             }
             State = wclClientState.csConnecting;
+            new Thread(Receive) { IsBackground = true }.Start();
             new Thread(() =>
             {
                 State = wclClientState.csConnected;
                 OnConnect?.Invoke(this, 0);
             }) { IsBackground = true }.Start();
             return 0;
+        }
+
+        /// <summary>
+        /// Each piece of the peripheral's output becomes one notification, when subscribed.
+        /// </summary>
+        private void Receive()
+        {
+            try
+            {
+                BinaryReader reader = new BinaryReader(link.GetStream());
+                while (true)
+                {
+                    byte[] size = reader.ReadBytes(2);
+                    if (size.Length < 2)
+                    {
+                        break;
+                    }
+                    byte[] piece = reader.ReadBytes((size[0] << 8) | size[1]);
+                    if (subscribed)
+                    {
+                        OnCharacteristicChanged?.Invoke(this, Peripheral.DataExchangeHandle, piece);
+                    }
+                }
+            }
+            catch (Exception) { }
         }
 
         public int Disconnect()
@@ -141,6 +176,7 @@ namespace wclBluetooth
             }
             State = wclClientState.csDisconnected;
             subscribed = false;
+            link.Close();
             OnDisconnect?.Invoke(this, 0);
             return 0;
         }
@@ -202,8 +238,7 @@ namespace wclBluetooth
         }
 
         /// <summary>
-        /// Hands the written text to the peripheral's console; its reply pieces come back as
-        /// notifications on another thread.
+        /// Sends the value to the peripheral's console.
         /// </summary>
         public int WriteCharacteristicValue(wclGattCharacteristic characteristic, byte[] value, wclGattProtectionLevel protection)
         {
@@ -215,18 +250,7 @@ namespace wclBluetooth
             {
                 return WCL_E_BLUETOOTH_LE_ATTRIBUTE_NOT_FOUND;
             }
-            IEnumerable<string> reply = Peripheral.Console?.Invoke(Encoding.ASCII.GetString(value));
-            if (reply != null)
-            {
-                new Thread(() =>
-                {
-                    foreach (string piece in reply)
-                    {
-                        Thread.Sleep(5);
-                        OnCharacteristicChanged?.Invoke(this, characteristic.Handle, Encoding.ASCII.GetBytes(piece));
-                    }
-                }) { IsBackground = true }.Start();
-            }
+            link.GetStream().Write(value, 0, value.Length);
             return 0;
         }
     }

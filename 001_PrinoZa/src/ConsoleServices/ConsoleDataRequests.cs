@@ -130,7 +130,8 @@ namespace PrinoZa.ConsoleServices
             try
             {
                 // Drains pending input so it does not sit ahead of later reads.
-                ConsolePort.Port.ReadExisting();
+                if (ConsolePort.Port.BytesToRead > 0)
+                    ConsolePort.Port.ReadExisting();
 
                 //mb 176-181f16; 656,38526,0,0,0,0
                 int RegisterCount = values.Count();
@@ -245,7 +246,7 @@ namespace PrinoZa.ConsoleServices
                     {
                         //Clear previous read data
                         valueList.Clear();
-                        string readStr = ConsolePort.Port.ReadExisting();
+                        string readStr = ConsolePort.Port.BytesToRead > 0 ? ConsolePort.Port.ReadExisting() : string.Empty;
                         if (readStr.Length > 0)
                         {
                             WriteToDebugFile("Read => " + readStr.Length.ToString() + " characters from serial stream @ " + sw.ElapsedMilliseconds.ToString() + " mS");
@@ -623,7 +624,7 @@ namespace PrinoZa.ConsoleServices
                     string readData = string.Empty;
                     do
                     {
-                        string readStr = ConsolePort.Port.ReadExisting();
+                        string readStr = ConsolePort.Port.BytesToRead > 0 ? ConsolePort.Port.ReadExisting() : string.Empty;
                         if (readStr.Length > 0)
                         {
                             WriteToDebugFile("Read => " + readStr.Length.ToString() + " characters from serial stream @ " + sw.ElapsedMilliseconds.ToString() + " mS");
