@@ -10,7 +10,7 @@ namespace PrinoZa.Example
     /// Runs the PrinoZa library's jobs from the command line, on files or stand-ins named in the
     /// arguments. "Example help" lists the commands.
     /// </summary>
-    public static class Program
+    public static partial class Program
     {
         private static readonly Dictionary<string, Tuple<string, Func<string[], int>>> Commands = new Dictionary<string, Tuple<string, Func<string[], int>>>();
 
@@ -23,6 +23,15 @@ namespace PrinoZa.Example
         {
             Add("dat", "dat FILE.DAT [OUT.csv]   decode a logger file (XML beside it) to CSV, print the summary", Dat);
             Add("checks", "checks READINGS.csv   run the data checks on readings: time,V1,V2,V3,I1,I2,I3,Iavg,P1,P2,P3", Checks);
+            Add("registers", "registers PORT START [V1,V2,...]   IXLANEX console: write the registers if given, then read them", Registers);
+            Add("config", "config PORT KEY [VALUE]   IXLANEX console: read or write a configuration value", Config);
+            Add("certificate", "certificate PORT KEY FILE   IXLANEX console: write a certificate or key and check it", Certificate);
+            Add("cellular", "cellular PORT   IXLANEX console: cellular information", Cellular);
+            Add("ip", "ip PORT   IXLANEX console: IP information of both links", Ip);
+            Add("setting", "setting PORT NAME [VALUE] [PROFILE]   IXLANEX setting: apn, mqtt, broker, broker-port, azure, azure-mode, sparkplug, lora, lora-period, telemetry, telemetry-period", Setting);
+            Add("ble", "ble HOST:PORT START V1,V2,... [COMMAND]   IXLANEX over Bluetooth LE (stand-in address): write and read registers, send a configuration command", Ble);
+            Add("ipv4", "ipv4 TEXT   is the text an IPv4 address", text => Print(InternetUtils.InternetUtils.ValidateIPv4(text[0])));
+            Add("internet", "internet   is there an internet connection", text => Print(InternetUtils.InternetUtils.IsConnectedToInternet()));
             if (args.Length == 0 || !Commands.ContainsKey(args[0]))
             {
                 Console.WriteLine("Commands:");
@@ -41,6 +50,12 @@ namespace PrinoZa.Example
                 Console.WriteLine("Failed: " + ex.Message);
                 return 1;
             }
+        }
+
+        private static int Print(bool result)
+        {
+            Console.WriteLine(result);
+            return result ? 0 : 1;
         }
 
         private static int Dat(string[] args)
