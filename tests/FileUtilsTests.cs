@@ -34,6 +34,9 @@ namespace PrinoZa.Tests
             File.WriteAllText(Path.Combine(target, "a.txt"), "old");
 
             CopyDir.Copy(source, target);
+            File.SetAttributes(Path.Combine(target, "a.txt"), FileAttributes.ReadOnly);
+            SetFileAttribute.Normal(target);
+            Assert.False(File.GetAttributes(Path.Combine(target, "a.txt")).HasFlag(FileAttributes.ReadOnly));
 
             Assert.Equal("A", File.ReadAllText(Path.Combine(target, "a.txt")));
             Assert.Equal("B", File.ReadAllText(Path.Combine(target, "sub", "deeper", "b.txt")));

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Runtime.Serialization;
 using System.Threading;
 using Newtonsoft.Json;
@@ -20,7 +18,7 @@ namespace PrinoZa.Tests
     public class IXLANEXTests : IDisposable
     {
         private const string CERTIFICATE = "-----BEGIN CERTIFICATE-----\nMIIBszCCAVmgAwIBAgIUWcVmxbLAzDT3PvQkSg7mDSmvJ8swCgYIKoZIzj0EAwIwLzEtMCsGA1UEAwwkc3RhbmQtaW4gdGVzdCBjZXJ0aWZpY2F0ZSBmb3IgSVhMQU5FWDAeFw0yNjAxMDEwMDAwMDBaFw0zNjAxMDEwMDAwMDBa\n-----END CERTIFICATE-----\n";
-        private readonly int blePort = FreePort();
+        private readonly int blePort = StandIn.FreePort();
         private readonly StandIn module;
 
         public IXLANEXTests()
@@ -31,15 +29,6 @@ namespace PrinoZa.Tests
         public void Dispose()
         {
             module.Dispose();
-        }
-
-        private static int FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         [Fact]
