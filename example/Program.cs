@@ -32,6 +32,7 @@ namespace PrinoZa.Example
             Add("ble", "ble HOST:PORT START V1,V2,... [COMMAND]   IXLANEX over Bluetooth LE (stand-in address): write and read registers, send a configuration command", Ble);
             Add("ipv4", "ipv4 TEXT   is the text an IPv4 address", text => Print(InternetUtils.InternetUtils.ValidateIPv4(text[0])));
             Add("internet", "internet   is there an internet connection", text => Print(InternetUtils.InternetUtils.IsConnectedToInternet()));
+            AddWebCommands();
             if (args.Length == 0 || !Commands.ContainsKey(args[0]))
             {
                 Console.WriteLine("Commands:");

@@ -75,6 +75,11 @@ namespace PrinoZa.Tests
             Assert.Equal(Path.Combine(local, "Lorlaro Controls Ltd", "RIO Configuration Tool"), LocalAppFiles.GetRIOAppFilesLocation());
             Assert.Equal(Path.Combine(local, "Lorlaro Controls Ltd", "Deragger Configuration Tool", "Data Logger Archive"), LocalAppFiles.GetLoggerArchiveFolder());
             Assert.True(Directory.Exists(LocalAppFiles.GetLoggerArchiveFolder()));
+
+            string docs = LocalAppFiles.GetDeraggerDocumentationFolder(PrinoZa.DeviceUtils.DeviceID.DeraggerLite, 42, "2", "Pump 3", true);
+            Assert.Equal(Path.Combine(local, "Lorlaro Controls Ltd", "Deragger Configuration Tool", "Site Documentation", "DeraggerLite",
+                "Pump 3 [Device 2] [SN00042]", DateTime.Now.ToString("dd-MMM-yyyy")), docs);
+            Assert.True(Directory.Exists(docs));
         }
     }
 }
