@@ -12,7 +12,7 @@ export LD_PRELOAD="$PWD/stubs/ptyshim/libptyshim.so"
 # The tests keep their app data apart from the user's.
 export XDG_DATA_HOME="$(mktemp -d)"
 export MONO_IOMAP=all
-runner="$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"
+runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 set +e
 # The form tests need a display: an Xvfb of their own where there is none. -displayfd tells
 # its number once it accepts connections.
