@@ -4,7 +4,6 @@ set -e
 missing=""
 command -v mono >/dev/null 2>&1 || missing="$missing mono-complete"
 command -v Xvfb >/dev/null 2>&1 || missing="$missing xvfb xauth"
-command -v socat >/dev/null 2>&1 || missing="$missing socat"
 command -v gcc >/dev/null 2>&1 || missing="$missing gcc"
 command -v python3 >/dev/null 2>&1 || missing="$missing python3"
 if [ -n "$missing" ]; then
