@@ -20,6 +20,7 @@ Usage: ixlanex_device.py --link /tmp/ixlanex-tty [--ble-port 5601]
 import argparse
 import os
 import select
+import signal
 import socket
 import struct
 import sys
@@ -146,6 +147,8 @@ def main():
     if os.path.lexists(args.link):
         os.remove(args.link)
     os.symlink(os.ttyname(slave), args.link)
+    # A terminated stand-in removes its link too.
+    signal.signal(signal.SIGTERM, lambda number, frame: sys.exit(0))
     consoles = {master: Console(module)}
     listener = None
     if args.ble_port:

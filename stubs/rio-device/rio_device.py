@@ -22,6 +22,7 @@ import base64
 import datetime
 import os
 import select
+import signal
 import struct
 import sys
 import time
@@ -249,6 +250,8 @@ def main():
     if os.path.lexists(args.link):
         os.remove(args.link)
     os.symlink(os.ttyname(slave), args.link)
+    # A terminated stand-in removes its link too.
+    signal.signal(signal.SIGTERM, lambda number, frame: sys.exit(0))
     rio = Rio(args)
     print('RIO stand-in %s on %s (%s)' % (args.version, args.link, os.ttyname(slave)), flush=True)
     try:
