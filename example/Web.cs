@@ -162,12 +162,17 @@ namespace PrinoZa.Example
         {
             UnSentSMTPEmails queue = new UnSentSMTPEmails();
             ManualResetEvent done = new ManualResetEvent(false);
-            queue.SendUnsentEmails((s, e) => Console.WriteLine(string.Join(" ", (List<string>)e.UserState)),
-                (s, e) => { if (e.Error != null) Console.WriteLine("Failed: " + e.Error.Message); done.Set(); }, args[0]);
-            done.WaitOne();
+            bool failed = false;
+            // As from the program's UI thread: the reports and the completion come one at a time, in order.
+            using (OrderedSynchronizationContext context = new OrderedSynchronizationContext())
+            {
+                context.Run(() => queue.SendUnsentEmails((s, e) => Console.WriteLine(string.Join(" ", (List<string>)e.UserState)),
+                    (s, e) => { if (e.Error != null) { Console.WriteLine("Failed: " + e.Error.Message); failed = true; } done.Set(); }, args[0]));
+                done.WaitOne();
+            }
             queue = new UnSentSMTPEmails();
             Console.WriteLine("Queued emails: " + queue.GetNumberofUnsentEmails() + ", API updates: " + queue.GetNumberofNonActionedAPIUpdates());
-            return 0;
+            return failed ? 1 : 0;
         }
 
         private static int Names(string[] args)

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Threading;
+using PrinoZa.Example;
 using PrinoZa.FileUtils;
 using PrinoZa.ProJson.Decode;
 using PrinoZa.RalvoRaApi.DataContract;
@@ -69,8 +70,12 @@ namespace PrinoZa.Tests
         private static void Send(UnSentSMTPEmails queue, List<string> reports)
         {
             ManualResetEvent done = new ManualResetEvent(false);
-            queue.SendUnsentEmails((s, e) => reports.AddRange((List<string>)e.UserState), (s, e) => done.Set(), WebApiTests.KEY);
-            Assert.True(done.WaitOne(30000));
+            // From a context like the program's UI thread, which runs the reports one at a time, in order.
+            using (OrderedSynchronizationContext context = new OrderedSynchronizationContext())
+            {
+                context.Run(() => queue.SendUnsentEmails((s, e) => reports.AddRange((List<string>)e.UserState), (s, e) => done.Set(), WebApiTests.KEY));
+                Assert.True(done.WaitOne(30000));
+            }
         }
 
         [Fact]
