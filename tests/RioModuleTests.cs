@@ -212,17 +212,10 @@ namespace PrinoZa.Tests
         public void SingleValueCommands()
         {
             int value;
-            string text;
             Assert.True(RioModule.WatchDogDuration0(portIO.Port, out value, 3, "33"));
             Assert.Equal(33, value);
             Assert.True(RioModule.TcpWatchDogDuration(portIO.Port, out value, 3, "44"));
             Assert.Equal(44, value);
-            Assert.True(RioModule.DefaultGatewayIP(portIO.Port, out text, 3, "10.0.0.254"));
-            Assert.Equal("10.0.0.254", text);
-            Assert.True(RioModule.SubnetMask(portIO.Port, out text, 3, "255.255.0.0"));
-            Assert.Equal("255.255.0.0", text);
-            Assert.True(RioModule.IpAddress(portIO.Port, out text, 3, "10.0.0.9"));
-            Assert.Equal("10.0.0.9", text);
             Assert.True(RioModule.DHCPActiveState(portIO.Port, out value, 3, 1));
             Assert.Equal(1, value);
             Assert.True(RioModule.ModbusTcpPort(portIO.Port, out value, 3));
@@ -230,6 +223,23 @@ namespace PrinoZa.Tests
             string reply;
             Assert.True(RioModule.GenericConsoleCommand(portIO.Port, "configuration vfdDeviceId", 1, out reply, "9"));
             Assert.Contains("9", reply);
+        }
+
+        [Fact]
+        public void GatewayMaskAndIpReadBackWhatWasWritten()
+        {
+            string text;
+            Assert.True(RioModule.DefaultGatewayIP(portIO.Port, out text, 3, "10.0.0.254"));
+            Assert.True(RioModule.SubnetMask(portIO.Port, out text, 3, "255.255.0.0"));
+            Assert.True(RioModule.IpAddress(portIO.Port, out text, 3, "10.0.0.9"));
+
+            // The read forms, with no value.
+            Assert.True(RioModule.DefaultGatewayIP(portIO.Port, out text, 3));
+            Assert.Equal("10.0.0.254", text);
+            Assert.True(RioModule.SubnetMask(portIO.Port, out text, 3));
+            Assert.Equal("255.255.0.0", text);
+            Assert.True(RioModule.IpAddress(portIO.Port, out text, 3));
+            Assert.Equal("10.0.0.9", text);
         }
 
         [Fact]

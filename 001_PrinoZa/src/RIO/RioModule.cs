@@ -1555,7 +1555,7 @@ namespace PrinoZa.RIO
                     if (readIpStrs.Length == 1)
                     {
                         ipAddr = readIpStrs[0].Trim();
-                        if (ipAddr == value)
+                        if (value.Length == 0 || ipAddr == value)
                         {
                             retVal = true;
                         }
@@ -1626,7 +1626,7 @@ namespace PrinoZa.RIO
                     if (readIpStrs.Length == 1)
                     {
                         ipAddr = readIpStrs[0].Trim();
-                        if(ipAddr == value)
+                        if(value.Length == 0 || ipAddr == value)
                         {
                             retVal = true;
                         }
@@ -1696,7 +1696,7 @@ namespace PrinoZa.RIO
                     if (readIpStrs.Length == 1)
                     {
                         ipAddr = readIpStrs[0].Trim();
-                        if (ipAddr == value)
+                        if (value.Length == 0 || ipAddr == value)
                         {
                             retVal = true;
                         }
