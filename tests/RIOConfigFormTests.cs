@@ -1,4 +1,7 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using static PrinoZa.Tests.FormTestHelper;
@@ -6,7 +9,7 @@ using static PrinoZa.Tests.FormTestHelper;
 namespace PrinoZa.Tests
 {
     /// <summary>
-    /// P1: the main window is built and its load fills every combo.
+    /// P1: the main window is built and its load fills every combo. P14: Read Manual.
     /// </summary>
     public class RIOConfigFormTests
     {
@@ -47,6 +50,38 @@ namespace PrinoZa.Tests
                     Assert.Equal(110, ((ComboBox)outputs.Controls["comboBoxOutput6"]).Items.Count);
                 }
             });
+        }
+
+        [Fact]
+        public void ReadManualHandsTheGuideToTheOpener()
+        {
+            // xdg-open runs BROWSER when no desktop is known; here it copies what it is given.
+            string folder = Path.Combine(Path.GetTempPath(), "manual" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Environment.SetEnvironmentVariable("BROWSER", "cp %s " + folder);
+            try
+            {
+                RunOnUiThread(() =>
+                {
+                    using (var form = new global::RIOConfig.RIOConfig())
+                    {
+                        form.Show();
+                        Pump(100);
+                        Assert.Empty(ClosingDialogs(form, () => Call(form, "readManualToolStripMenuItem_Click", null, EventArgs.Empty)));
+                    }
+                });
+                string copy = Path.Combine(folder, "RIOUserGuide.pdf");
+                for (int i = 0; i < 100 && !File.Exists(copy); i++)
+                {
+                    Thread.Sleep(100);
+                }
+                Assert.StartsWith("%PDF", File.ReadAllText(copy));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("BROWSER", null);
+                Directory.Delete(folder, true);
+            }
         }
     }
 }

@@ -390,7 +390,7 @@ namespace RIOConfig
             {
                 string RIO_FileStorageLocation = LocalAppFiles.GetRIOAppFilesLocation();
 
-                Process.Start(RIO_FileStorageLocation);
+                Program.ShellOpen(RIO_FileStorageLocation);
             }
             catch (Exception)
             {
@@ -419,7 +419,7 @@ namespace RIOConfig
                 manualPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
                 file = Path.Combine(manualPath, "RIOUserGuide.pdf");
 
-                Process.Start(file);
+                Program.ShellOpen(file);
             }
             catch (Exception)
             {

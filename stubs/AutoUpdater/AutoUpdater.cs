@@ -64,7 +64,9 @@ namespace AutoUpdaterDotNET
                 {
                     try
                     {
-                        Process.Start(downloadUrl);
+                        // Mono on Linux (6.8) finds xdg-open for a link, then never runs it; it is run here.
+                        bool linux = Environment.OSVersion.Platform == PlatformID.Unix;
+                        Process.Start(linux ? "xdg-open" : downloadUrl, linux ? "\"" + downloadUrl + "\"" : string.Empty);
                     }
                     catch (Exception ex)
                     {
