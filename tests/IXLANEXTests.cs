@@ -61,12 +61,37 @@ namespace PrinoZa.Tests
 
                 IXLANEX_IP_Info ip;
                 Assert.True(console.ReadIpInfo(out ip));
-                Assert.Equal(" = 192.168.203.129", ip.st0InfoCollection[IXLANEX_IP_Info.Network_Ip]);
-                Assert.Equal(" = 10.64.0.1", ip.pp1InfoCollection[IXLANEX_IP_Info.Network_Gateway]);
+                Assert.Equal("192.168.203.129", ip.st0InfoCollection[IXLANEX_IP_Info.Network_Ip]);
+                Assert.Equal("10.64.0.1", ip.pp1InfoCollection[IXLANEX_IP_Info.Network_Gateway]);
+                // Lines that start at column zero read the same.
+                IXLANEX_IP_Info unindented = new IXLANEX_IP_Info();
+                Assert.True(unindented.DecodeIXLANEXString("ip\r\npp1: <UP>\r\nmac = 00:00:00:00:00:01\r\nip = 10.64.0.2\r\nnetmask = 255.255.255.255\r\ngateway = 10.64.0.1\r\ndhcp = enabled\r\n" +
+                    "st0: <UP>\r\nmac = 00:0A:9F:73:EC:05\r\nip = 192.168.1.5\r\nnetmask = 255.255.255.0\r\ngateway = 192.168.1.1\r\ndhcp = disabled\r\n"));
+                Assert.Equal("192.168.1.5", unindented.st0InfoCollection[IXLANEX_IP_Info.Network_Ip]);
             }
             finally
             {
                 console.ClosePort();
+            }
+        }
+
+        [Fact]
+        public void RegistersReadFromAReplyInPieces()
+        {
+            using (StandIn slow = new StandIn("ixlanex/ixlanex_device.py", "--chunk 5"))
+            {
+                ConsoleDataRequests console = new ConsoleDataRequests();
+                Assert.True(console.OpenPort(slow.PortName));
+                try
+                {
+                    console.WriteRegisters(100, new ushort[] { 5, 600, 65535 });
+                    Thread.Sleep(300);
+                    Assert.Equal(new ushort[] { 5, 600, 65535 }, console.ReadRegisters(100, 3));
+                }
+                finally
+                {
+                    console.ClosePort();
+                }
             }
         }
 
@@ -169,6 +194,22 @@ namespace PrinoZa.Tests
             request.ParseReply("\r\nmb 10-12f3;\r\n");
             request.ParseReply("4,5,6\r\n$ \n");
             Assert.True(request.IsDataAvailable());
+
+            // The prompt split across two notifications still ends the reply.
+            request = new BleDataRequest();
+            request.ParseReply("\r\nmb 10-12f3;\r\n");
+            request.ParseReply("4,5,6\r\n$");
+            request.ParseReply(" \n");
+            Assert.True(request.GotDataEvent.WaitOne(0));
+            Assert.Equal(new ushort[] { 4, 5, 6 }, request.GetDataBuffer());
+
+            // A timeout in an earlier notification than the prompt is still a timeout.
+            request = new BleDataRequest();
+            request.ParseReply("\r\nmb 10-12f3;\r\n");
+            request.ParseReply("MB: connection timed out\r\n");
+            request.ParseReply("$ \n");
+            Assert.True(request.GotDataEvent.WaitOne(0));
+            Assert.False(request.IsDataAvailable());
         }
 
         [Fact]

@@ -13,9 +13,10 @@ output goes out with a 2-byte length before it, one piece per notification.
   found", a flag that is not 0 or 1, or a number that is not digits, "Invalid argument"
 - configuration --write KEY   takes the lines that follow, up to an empty one, as the value
 - cellular, ip       the network information; anything else gives "Command not found"
-What is written is kept while the stand-in runs.
+What is written is kept while the stand-in runs. With --chunk N each reply goes out in pieces of N
+bytes, 20 ms apart, as a slow link delivers it.
 
-Usage: ixlanex_device.py --link /tmp/ixlanex-tty [--ble-port 5601]
+Usage: ixlanex_device.py --link /tmp/ixlanex-tty [--ble-port 5601] [--chunk 5]
 """
 import argparse
 import os
@@ -53,8 +54,9 @@ class Module:
 
 
 class Console:
-    def __init__(self, module):
+    def __init__(self, module, chunk=0):
         self.module = module
+        self.chunk = chunk
         self.line = ''
         self.last = ''
         self.writing = None
@@ -82,7 +84,9 @@ class Console:
             elif line:
                 pieces.append(echo)
                 echo = ''
-                pieces.append(''.join(reply + '\r\n' for reply in self.run(line)) + '$ \n')
+                reply = ''.join(reply + '\r\n' for reply in self.run(line)) + '$ \n'
+                size = self.chunk or len(reply)
+                pieces.extend(reply[i:i + size] for i in range(0, len(reply), size))
         if echo:
             pieces.append(echo)
         return [piece.encode('latin-1') for piece in pieces]
@@ -139,6 +143,7 @@ def main():
     parser = argparse.ArgumentParser(description='IXLANEX module stand-in on a pty')
     parser.add_argument('--link', required=True, help='path of the link to the pty')
     parser.add_argument('--ble-port', type=int, help='TCP port on 127.0.0.1 for the Bluetooth LE stand-in')
+    parser.add_argument('--chunk', type=int, default=0, help='send each reply in pieces of this many bytes')
     args = parser.parse_args()
 
     module = Module()
@@ -149,7 +154,7 @@ def main():
     os.symlink(os.ttyname(slave), args.link)
     # A terminated stand-in removes its link too.
     signal.signal(signal.SIGTERM, lambda number, frame: sys.exit(0))
-    consoles = {master: Console(module)}
+    consoles = {master: Console(module, args.chunk)}
     listener = None
     if args.ble_port:
         listener = socket.socket()
@@ -164,9 +169,11 @@ def main():
             for ready in select.select(watched, [], [])[0]:
                 if ready is listener:
                     link, _ = listener.accept()
-                    links[link] = Console(module)
+                    links[link] = Console(module, args.chunk)
                 elif ready == master:
-                    os.write(master, b''.join(consoles[master].feed(os.read(master, 4096))))
+                    for piece in consoles[master].feed(os.read(master, 4096)):
+                        os.write(master, piece)
+                        time.sleep(0.02 if args.chunk else 0)
                 else:
                     data = ready.recv(4096)
                     if not data:
@@ -175,6 +182,7 @@ def main():
                         continue
                     for piece in links[ready].feed(data):
                         ready.sendall(struct.pack('>H', len(piece)) + piece)
+                        time.sleep(0.02 if args.chunk else 0)
     except KeyboardInterrupt:
         pass
     finally:

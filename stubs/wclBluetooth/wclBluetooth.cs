@@ -2,7 +2,7 @@
 // members that PrinoZa.BluetoothLE calls, one radio and one peripheral: the IXLANEX module
 // stand-in (stubs/ixlanex), reached over TCP at the address in the WCL_PERIPHERAL setting
 // (environment, host:port). The peripheral has one service with the IXLANEX data exchange
-// characteristic; a value written to it goes to the module's console, and each piece of the
+// characteristic, listed before another 128-bit service of its own; a value written to it goes to the module's console, and each piece of the
 // console's output (2-byte length, then the bytes) comes back as a notification.
 using System;
 using System.Collections.Generic;
@@ -37,6 +37,8 @@ namespace wclBluetooth
         public const string ServiceUuid = "49535343-fe7d-4ae5-8fa9-9fafd205e455";
         public const string DataExchangeUuid = "49535343-1e4d-4bd9-ba61-23c647249616";
         public const ushort DataExchangeHandle = 0x20;
+        public const string OtherServiceUuid = "5a0b6c1e-2f3d-4e8a-9b7c-1d2e3f405162";
+        public const string OtherCharacteristicUuid = "5a0b6c1f-2f3d-4e8a-9b7c-1d2e3f405162";
 
         public static string Address
         {
@@ -191,7 +193,8 @@ namespace wclBluetooth
             services = new[]
             {
                 new wclGattService { Uuid = new wclGattUuid { IsShortUuid = true, ShortUuid = 0x180A }, Handle = 0x01 },
-                new wclGattService { Uuid = new wclGattUuid { LongUuid = new Guid(Peripheral.ServiceUuid) }, Handle = 0x10 }
+                new wclGattService { Uuid = new wclGattUuid { LongUuid = new Guid(Peripheral.ServiceUuid) }, Handle = 0x10 },
+                new wclGattService { Uuid = new wclGattUuid { LongUuid = new Guid(Peripheral.OtherServiceUuid) }, Handle = 0x30 }
             };
             return 0;
         }
@@ -206,6 +209,10 @@ namespace wclBluetooth
             if (service.Uuid.IsShortUuid)
             {
                 characteristics = new[] { new wclGattCharacteristic { Uuid = new wclGattUuid { IsShortUuid = true, ShortUuid = 0x2A29 }, Handle = 0x02 } };
+            }
+            else if (service.Handle == 0x30)
+            {
+                characteristics = new[] { new wclGattCharacteristic { Uuid = new wclGattUuid { LongUuid = new Guid(Peripheral.OtherCharacteristicUuid) }, Handle = 0x31 } };
             }
             else
             {

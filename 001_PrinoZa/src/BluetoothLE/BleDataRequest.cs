@@ -9,7 +9,7 @@ namespace PrinoZa.BluetoothLE
 {
     /// <summary>
     /// Tracks one register read. Received text matching the read command sets the expected count,
-    /// and later chunks accumulate until one ends with "$ \n". Nothing in this class resets
+    /// and later chunks accumulate until the text ends with "$ \n". Nothing in this class resets
     /// GotDataEvent, so once set it stays set until a caller resets it.
     /// </summary>
     public class BleDataRequest
@@ -117,13 +117,12 @@ namespace PrinoZa.BluetoothLE
                 else if (ModbusDataRequest)
                 {
                     DataString += replyStr;
-                    // Only the current chunk is tested, so "$ \n" must arrive whole within one
-                    // notification.
-                    if (replyStr.EndsWith("$ \n"))
+                    // The accumulated text is tested, so "$ \n" may be split across notifications.
+                    if (DataString.EndsWith("$ \n"))
                     {
                         // Null data still signals the event, so waiters wake and IsDataAvailable
                         // returns false.
-                        if (replyStr.ToUpper().Contains("MB: CONNECTION TIMED OUT"))
+                        if (DataString.ToUpper().Contains("MB: CONNECTION TIMED OUT"))
                         {
                             Data = null;
                             GotDataEvent.Set();

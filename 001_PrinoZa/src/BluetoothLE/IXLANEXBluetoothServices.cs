@@ -87,6 +87,7 @@ namespace PrinoZa.BluetoothLE
             Radio = GetRadio();
             if (Radio is null)
             {
+                Manager.Close();
                 throw new Exception("Failed to find a Bluetooth radio. ");
             }
 
@@ -99,10 +100,14 @@ namespace PrinoZa.BluetoothLE
 
         /// <summary>
         /// Checks every 50 ms, for up to 2000 ms, for the client to report connected. Service
-        /// discovery then runs even if the timeout expired.
+        /// discovery then runs even if the timeout expired. A failed connect reads no services.
         /// </summary>
         private void Client_OnConnect(object Sender, int Error)
         {
+            if (Error != 0)
+            {
+                return;
+            }
             Stopwatch timer = new Stopwatch();
             timer.Start();
             do
@@ -171,9 +176,9 @@ namespace PrinoZa.BluetoothLE
             foreach (wclBluetooth.wclGattService wclService in GattServices)
             {
                 var thisWclService = wclService;
-                // 16-bit UUIDs are Bluetooth SIG assigned ones, so only services with a full
-                // 128-bit UUID are searched.
-                if (!thisWclService.Uuid.IsShortUuid)
+                // 16-bit UUIDs are Bluetooth SIG assigned ones, so only the IXLANEX service, with
+                // its full 128-bit UUID, is searched.
+                if (!thisWclService.Uuid.IsShortUuid && thisWclService.Uuid.LongUuid.ToString() == IXLANEX_BLE_SERVICE)
                 {
                     // retryCnt runs 0 to 3, giving at most 4 reads with a 250 ms pause after each
                     // failure, which adds up to about 1 s.

@@ -259,7 +259,9 @@ namespace PrinoZa.ConsoleServices
                             if (readData.Contains(readRegCmdStrNoTerm))
                             {
                                 string[] Splitter = readData.Split(new string[] { readRegCmdStrNoTerm }, StringSplitOptions.RemoveEmptyEntries);
-                                if (Splitter.Length > 0 )
+                                // The payload is parsed only once the prompt "$" after it has
+                                // arrived, so a number cut off by the read is not taken.
+                                if (Splitter.Length > 0 && Splitter[Splitter.Length - 1].Contains("$"))
                                 {
                                     // For start 100 and 3 registers, receiving "mb
                                     // 100-102f3;\r\n12,34,56\r\n$" leaves "\r\n12,34,56\r\n$"

@@ -142,15 +142,14 @@ namespace PrinoZa.ConsoleServices
                         if (InputStr.Contains(KeyStr))
                         {
                             pp1FieldsDecoded++;
-                            // Splitting on the key keeps everything after it, separator included.
-                            // An indented line "  ip = <value>" stores " = <value>". A line that
-                            // begins with the key, like the "pp1: <UP,...>" header, splits into
-                            // one piece. Its value stays empty, but the line still counts.
-                            string[] tempStrArray = InputStr.Split(new string[] { KeyStr }, StringSplitOptions.RemoveEmptyEntries);
+                            // The text after the key, without the " = " separator, is the value:
+                            // "  ip = <value>" and "ip = <value>" both store "<value>", and the
+                            // "pp1: <UP,...>" header stores "<UP,...>".
+                            string[] tempStrArray = InputStr.Split(new string[] { KeyStr }, 2, StringSplitOptions.None);
                             if (tempStrArray.Length == 2)
                             {
                                 //Read new value
-                                pp1InfoCollection[KeyStr] = tempStrArray[1];
+                                pp1InfoCollection[KeyStr] = tempStrArray[1].Trim().TrimStart('=').Trim();
                                 //Move on to next
                                 break;
                             }
@@ -179,11 +178,11 @@ namespace PrinoZa.ConsoleServices
                         if (InputStr.Contains(KeyStr))
                         {
                             st0FieldsDecoded++;
-                            string[] tempStrArray = InputStr.Split(new string[] { KeyStr }, StringSplitOptions.RemoveEmptyEntries);
+                            string[] tempStrArray = InputStr.Split(new string[] { KeyStr }, 2, StringSplitOptions.None);
                             if (tempStrArray.Length == 2)
                             {
                                 //Read new value
-                                st0InfoCollection[KeyStr] = tempStrArray[1];
+                                st0InfoCollection[KeyStr] = tempStrArray[1].Trim().TrimStart('=').Trim();
                                 //Move on to next
                                 break;
                             }
