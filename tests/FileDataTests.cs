@@ -65,15 +65,26 @@ namespace PrinoZa.Tests
             Assert.Equal("mailer", info.mSmtpCredentials.mUsernameCredentials);
             Assert.Equal("service@example.com", info.mServiceDeptSettings.mEmailRecipientCollection.Single());
             Assert.ThrowsAny<Exception>(() => DeraggerInfo.DecryptInfoFile("wrongkey"));
+            // A key that is not 8 characters writes nothing, and says so.
+            Assert.ThrowsAny<Exception>(() => info.CreateEncryptedFile("short"));
+            Assert.Equal("mailer", DeraggerInfo.DecryptInfoFile(WebApiTests.KEY).mSmtpCredentials.mUsernameCredentials);
         }
 
-        private static void Send(UnSentSMTPEmails queue, List<string> reports)
+        /// <summary>
+        /// duringRun, where given, runs on the first report, as a user's action while the run goes on.
+        /// </summary>
+        private static void Send(UnSentSMTPEmails queue, List<string> reports, Action duringRun = null)
         {
             ManualResetEvent done = new ManualResetEvent(false);
             // From a context like the program's UI thread, which runs the reports one at a time, in order.
             using (OrderedSynchronizationContext context = new OrderedSynchronizationContext())
             {
-                context.Run(() => queue.SendUnsentEmails((s, e) => reports.AddRange((List<string>)e.UserState), (s, e) => done.Set(), WebApiTests.KEY));
+                context.Run(() => queue.SendUnsentEmails((s, e) =>
+                {
+                    reports.AddRange((List<string>)e.UserState);
+                    duringRun?.Invoke();
+                    duringRun = null;
+                }, (s, e) => done.Set(), WebApiTests.KEY));
                 Assert.True(done.WaitOne(30000));
             }
         }
@@ -100,6 +111,13 @@ namespace PrinoZa.Tests
             Assert.Equal(2, queue.GetNumberofUnsentEmails());
             Assert.Equal(1, queue.GetNumberofNonActionedAPIUpdates());
 
+            // Neither server answers: the emails and the API update stay queued.
+            List<string> failed = new List<string>();
+            Send(queue, failed);
+            Assert.Contains(failed, r => r.StartsWith("Failed to update RalvoRa API : "));
+            Assert.Equal(2, new UnSentSMTPEmails().GetNumberofUnsentEmails());
+            Assert.Equal(1, new UnSentSMTPEmails().GetNumberofNonActionedAPIUpdates());
+
             using (StandIn web = new StandIn("web-api/web_api.py", "--token tok --data \"" + Path.Combine(StandIn.RepoRoot, "stubs", "web-api", "data.json") + "\"", webPort))
             {
                 // No mail server answers: the emails stay queued, the API update goes.
@@ -115,7 +133,8 @@ namespace PrinoZa.Tests
 
             using (StandIn smtp = new StandIn("smtp-server/smtp_server.py", "--folder {folder}/mail --user mailer --password mailpw", smtpPort))
             {
-                Send(queue, new List<string>());
+                // An email queued while the run goes on is kept for the next one.
+                Send(queue, new List<string>(), () => queue.AddToRalvoRaUnsentEmails("Late report", "Levels.", new List<FileAndMD5Hash>(), new List<string>()));
                 string[] mails = Directory.GetFiles(Path.Combine(smtp.Folder, "mail")).OrderBy(f => f).Select(File.ReadAllText).ToArray();
                 Assert.Equal(2, mails.Length);
                 Assert.Contains("Subject: Service report", mails[0]);
@@ -123,7 +142,15 @@ namespace PrinoZa.Tests
                 Assert.Contains("filename=report.csv", mails[0]);
                 Assert.Contains("<ralvora@example.com>", mails[1]);
             }
-            Assert.Equal(0, new UnSentSMTPEmails().GetNumberofUnsentEmails());
+            Assert.Equal(1, new UnSentSMTPEmails().GetNumberofUnsentEmails());
+
+            // A queue file cut short is not read as empty and overwritten.
+            string queueFile = Path.Combine(LocalAppFiles.GetDeraggerAppFilesLocation(), "DeraggerUnsentEmails.xml");
+            string cut = File.ReadAllText(queueFile);
+            cut = cut.Substring(0, cut.Length / 2);
+            File.WriteAllText(queueFile, cut);
+            Assert.ThrowsAny<Exception>(() => new UnSentSMTPEmails().AddToServiceUnsentEmails("Another", "Body", new List<FileAndMD5Hash>(), new List<string>()));
+            Assert.Equal(cut, File.ReadAllText(queueFile));
         }
     }
 }

@@ -80,6 +80,10 @@ namespace PrinoZa.Tests
             Assert.Equal(Path.Combine(local, "Lorlaro Controls Ltd", "Deragger Configuration Tool", "Site Documentation", "DeraggerLite",
                 "Pump 3 [Device 2] [SN00042]", DateTime.Now.ToString("dd-MMM-yyyy")), docs);
             Assert.True(Directory.Exists(docs));
+
+            // The DTC's site documentation lies under its tool's folder too.
+            Assert.Equal(Path.Combine(LocalAppFiles.GetVelviriaDTCSiteDocumentationFolder(), "Well [Device 1] [SN00007]", DateTime.Now.ToString("dd-MMM-yyyy")),
+                LocalAppFiles.GetVelviriaDocumentationFolder(PrinoZa.DeviceUtils.DeviceID.VelviriaDTM, 7, "1", "Well", false));
         }
     }
 }

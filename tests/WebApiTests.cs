@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Text;
+using System.Threading;
 using PrinoZa.FileUtils;
 using PrinoZa.MQTT.DataContract;
 using PrinoZa.MQTT.Services;
@@ -105,6 +107,41 @@ namespace PrinoZa.Tests
 
             Assert.Equal(HttpStatusCode.BadRequest, slaves.Create(new UpdateSlave { DeviceID = 99, SlaveID = "1" }, out errors).StatusCode);
             Assert.Contains("DeviceID", errors.Keys);
+        }
+
+        [Fact]
+        public void AnErrorPageComesBackAsTheResponse()
+        {
+            string page = "http://127.0.0.1:" + StandIn.FreePort() + "/";
+            using (HttpListener server = new HttpListener())
+            {
+                server.Prefixes.Add(page);
+                server.Start();
+                new Thread(() =>
+                {
+                    try
+                    {
+                        while (true)
+                        {
+                            HttpListenerContext context = server.GetContext();
+                            byte[] body = Encoding.ASCII.GetBytes("<html><body>Internal Server Error</body></html>");
+                            context.Response.StatusCode = 500;
+                            context.Response.OutputStream.Write(body, 0, body.Length);
+                            context.Response.Close();
+                        }
+                    }
+                    catch (Exception) { }
+                }) { IsBackground = true }.Start();
+
+                Dictionary<string, string[]> errors;
+                DeviceService devices = new DeviceService("tok", page);
+                Assert.Equal(HttpStatusCode.InternalServerError, devices.Create(new UpdateDevice { IMEI = "1", Name = "A" }, out errors).StatusCode);
+                Assert.Equal(HttpStatusCode.InternalServerError, devices.Update(new UpdateDevice { DeviceID = 1, IMEI = "1", Name = "A" }, out errors).StatusCode);
+                SlaveService slaves = new SlaveService("tok", page);
+                Assert.Equal(HttpStatusCode.InternalServerError, slaves.Create(new UpdateSlave { DeviceID = 1, SlaveID = "1" }, out errors).StatusCode);
+                Assert.Equal(HttpStatusCode.InternalServerError, slaves.Update(new UpdateSlave { DeviceID = 1, SlaveID = "1" }, out errors).StatusCode);
+                Assert.Equal(HttpStatusCode.InternalServerError, slaves.Delete(new SlaveDeleteModel { DeviceID = 1, SlaveID = "1" }, out errors).StatusCode);
+            }
         }
 
         [Fact]

@@ -39,17 +39,20 @@ namespace PrinoZa.FileUtils
                     file_name = Path.Combine(LocalAppFiles.GetDeraggerAppFilesLocation(), DERAGGER_INFO_FILE);
                 }
                 DESCryptoServiceProvider des = new DESCryptoServiceProvider();
+                // A key the cipher refuses throws here, before the file is opened and emptied.
+                ICryptoTransform encryptor = des.CreateEncryptor(key_bytes, iv_bytes);
                 using (FileStream fs = new FileStream(file_name, FileMode.Create, FileAccess.Write))
                 {
-                    using (CryptoStream cs = new CryptoStream(fs, des.CreateEncryptor(key_bytes, iv_bytes), CryptoStreamMode.Write))
+                    using (CryptoStream cs = new CryptoStream(fs, encryptor, CryptoStreamMode.Write))
                     {
                         DataContractSerializer serializer = new DataContractSerializer(typeof(DeraggerInfo));
                         serializer.WriteObject(cs, this);
                     }
                 }
             }
-            catch (Exception ex)
+            catch
             {
+                throw;
             }
         }
 

@@ -32,11 +32,12 @@ namespace PrinoZa.FileUtils
                 // ***Use FileAccess.ReadWrite - if someone (or some process) has the file open for reading, the call will throw an exception.
                 stream = file.Open(FileMode.Open, FileAccess.ReadWrite, FileShare.None);
             }
-            catch (IOException)
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
             {
                 // The file is unavailable because it is:
                 // 1. Still being written to
                 // 2. Being processed by another thread
+                // 3. Read-only, or its access is refused
                 return true; // (Locked)
             }
             finally

@@ -166,7 +166,7 @@ namespace PrinoZa.FileUtils
                 // The serial is zero-padded to at least five digits: "Pump 3", "2", 42 gives "Pump
                 // 3 [Device 2] [SN00042]", while 123456 stays "SN123456". A null deviceNumber
                 // throws here, so the method returns an empty string.
-                siteSerial = siteName + " [Device " + deviceNumber.ToString() + string.Format($"] [SN{serialNumber:00000}]");
+                siteSerial = FileNamingCheck.SanitizeFileName(siteName + " [Device " + deviceNumber.ToString() + string.Format($"] [SN{serialNumber:00000}]"));
                 strRet = GetDeraggerAppFilesLocation();
 
                 // Any device ID not matched below falls back to the Deragger+ folder.
@@ -225,8 +225,8 @@ namespace PrinoZa.FileUtils
                 {
                     siteName = "Unknown";
                 }
-                siteSerial = siteName + " [Device " + deviceNumber.ToString() + string.Format($"] [SN{serialNumber:00000}]");
-                strRet = GetVelviriaAppFilesLocation();
+                siteSerial = FileNamingCheck.SanitizeFileName(siteName + " [Device " + deviceNumber.ToString() + string.Format($"] [SN{serialNumber:00000}]"));
+                strRet = GetVelviriaDTCAppFilesLocation();
 
                 // Every device ID maps to the DTC folder; the check below does not change the
                 // result.

@@ -103,8 +103,8 @@ namespace PrinoZa.FileUtils
         }
 
         /// <summary>
-        /// Each reader reopens and deserialises the whole file and keeps one list. A missing or
-        /// unreadable file reads as an empty list instead of an error.
+        /// Each reader reopens and deserialises the whole file and keeps one list. A missing file
+        /// reads as an empty list; an unreadable one throws, so no rewrite drops what it holds.
         /// </summary>
         private List<UnsentServiceEmail> GetUnsentServiceEmails()
         {
@@ -122,7 +122,7 @@ namespace PrinoZa.FileUtils
             }
             catch (Exception)
             {
-
+                throw;
             }
 
             return uSE;
@@ -144,7 +144,7 @@ namespace PrinoZa.FileUtils
             }
             catch (Exception)
             {
-
+                throw;
             }
 
             return uSE;
@@ -166,7 +166,7 @@ namespace PrinoZa.FileUtils
             }
             catch (Exception)
             {
-
+                throw;
             }
 
             return usE;
@@ -212,12 +212,19 @@ namespace PrinoZa.FileUtils
         /// <summary>
         /// Reloads all three lists from disk before appending, so entries already on file are kept,
         /// then rewrites the whole file. Write errors, such as a missing folder, propagate to the
-        /// caller.
+        /// caller. During a send run the entry waits for the run's own rewrite.
         /// </summary>
         public void AddToServiceUnsentEmails(string msgSubject, string msgBody, List<FileAndMD5Hash> fileCollection, List<string> emailRecipients)
         {
 
             UnsentServiceEmail uSE = new UnsentServiceEmail(msgSubject, msgBody, fileCollection, emailRecipients);
+            if (mSendServerSMTPMailBGW.IsBusy)
+            {
+                // A send run is in progress: its completion rewrites the file with what is still
+                // unsent, this item included.
+                mStillUnsentServiceFileCollection.Add(uSE);
+                return;
+            }
 
             mServiceFileCollection.Clear();
             mServiceFileCollection = GetUnsentServiceEmails();
@@ -243,6 +250,13 @@ namespace PrinoZa.FileUtils
         {
 
             UnsentRalvoRaEmail uSE = new UnsentRalvoRaEmail(msgSubject, msgBody, fileCollection, emailRecipients);
+            if (mSendServerSMTPMailBGW.IsBusy)
+            {
+                // A send run is in progress: its completion rewrites the file with what is still
+                // unsent, this item included.
+                mStillUnsentRalvoRaCollection.Add(uSE);
+                return;
+            }
             mServiceFileCollection.Clear();
             mServiceFileCollection = GetUnsentServiceEmails();
             mRalvoRaCollection.Clear();
@@ -266,6 +280,13 @@ namespace PrinoZa.FileUtils
         public void AddToNonActionedAPIUpdates(Device aquaDevice, SlaveModel aquaSlave)
         {
             NonActionedAquaAPIUpdate updateIssue = new NonActionedAquaAPIUpdate(aquaDevice, aquaSlave);
+            if (mSendServerSMTPMailBGW.IsBusy)
+            {
+                // A send run is in progress: its completion rewrites the file with what is still
+                // unsent, this item included.
+                mStillUnsentAquaAPICollection.Add(updateIssue);
+                return;
+            }
             mServiceFileCollection.Clear();
             mServiceFileCollection = GetUnsentServiceEmails();
             mRalvoRaCollection.Clear();
@@ -468,15 +489,26 @@ namespace PrinoZa.FileUtils
                 }
             }
 
-            // Update is not wrapped in try/catch here, unlike the mail sends. An exception ends
-            // the run and reaches the caller's completed handler in e.Error.
+            // As with the mail sends, an update that throws (no network) is reported and stays
+            // queued for the next run.
             UpdateStation upStation = new UpdateStation(mSMTPKey);
             Dictionary<string, string[]> dict = null;
             foreach (NonActionedAquaAPIUpdate unsentAPI in mAquaAPICollection)
             {
-
-
-                HttpResponseMessage statResult = upStation.Update(unsentAPI.mAquaDevice, unsentAPI.mAquaSlave, out dict);
+                HttpResponseMessage statResult;
+                try
+                {
+                    statResult = upStation.Update(unsentAPI.mAquaDevice, unsentAPI.mAquaSlave, out dict);
+                }
+                catch (Exception exc)
+                {
+                    List<string> reportList = new List<string>();
+                    reportList.Add("Failed to update RalvoRa API : " + exc.Message);
+                    reportList.Add(unsentAPI.mAquaDevice.Name + " Slave : " + unsentAPI.mAquaSlave.Name);
+                    mSendServerSMTPMailBGW.ReportProgress(0, reportList);
+                    mStillUnsentAquaAPICollection.Add(unsentAPI);
+                    continue;
+                }
                 if (statResult.IsSuccessStatusCode == false)
                 {
                     List<string> reportList = new List<string>();
@@ -513,13 +545,17 @@ namespace PrinoZa.FileUtils
         /// Subscribed in the constructor, so it runs before the caller's completed handler.
         /// Removing that handler here does not stop it being called for this run, because the
         /// invocation list is already fixed. The file is rewritten to hold only the still-unsent
-        /// items.
+        /// items, unless the run failed (e.Error), as when the file could not be read.
         /// </summary>
         private void SendServerSMTPMailBGW_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
 
             mSendServerSMTPMailBGW.ProgressChanged -= this.mProgressChangedEventHandler;
             mSendServerSMTPMailBGW.RunWorkerCompleted -= this.mRunWorkerCompletedEventHandler;
+            if (e.Error != null)
+            {
+                return;
+            }
 
             mServiceFileCollection.Clear();
             mServiceFileCollection.AddRange(mStillUnsentServiceFileCollection);

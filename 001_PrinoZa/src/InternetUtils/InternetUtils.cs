@@ -35,6 +35,10 @@ namespace PrinoZa.InternetUtils
             catch
             {
             }
+            finally
+            {
+                ping.Dispose();
+            }
             // Any reply status other than Success also ends here as false.
             return isConnected;
         }

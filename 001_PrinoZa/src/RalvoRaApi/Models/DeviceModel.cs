@@ -33,6 +33,7 @@ namespace PrinoZa.RalvoRaApi.Models
         {
             ID = device.ID;
             IMEI = device.IMEI;
+            ClientReference = device.ClientReference;
             Name = device.Name;
             Latitude = device.Latitude;
             Longitude = device.Longitude;

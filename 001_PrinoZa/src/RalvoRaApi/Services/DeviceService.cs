@@ -38,13 +38,12 @@ namespace PrinoZa.RalvoRaApi.Services
 
                 var content = new StringContent(JsonConvert.SerializeObject(createDevice), Encoding.UTF8, "application/json");
                 var response = httpClient.PostAsync($"{_baseUrl}devices", content).Result;
-                // The body is parsed as JSON for every status, not only for 400.
-                var results = JsonConvert.DeserializeObject<JObject>(response.Content.ReadAsStringAsync().Result);
 
                 if (response.StatusCode == System.Net.HttpStatusCode.BadRequest)
                 {
                     // On 400 the body holds an "errors" object that maps each field name to an
                     // array of messages.
+                    var results = JsonConvert.DeserializeObject<JObject>(response.Content.ReadAsStringAsync().Result);
                     validationErrors = results["errors"].ToObject<Dictionary<string, string[]>>();
                 }
 
@@ -142,10 +141,10 @@ namespace PrinoZa.RalvoRaApi.Services
                 var url = $"{_baseUrl}devices";
                 var content = new StringContent(JsonConvert.SerializeObject(updateDeviceModel), Encoding.UTF8, "application/json");
                 var response = httpClient.PutAsync(url, content).Result;
-                var results = JsonConvert.DeserializeObject<JObject>(response.Content.ReadAsStringAsync().Result);
 
                 if (response.StatusCode == System.Net.HttpStatusCode.BadRequest)
                 {
+                    var results = JsonConvert.DeserializeObject<JObject>(response.Content.ReadAsStringAsync().Result);
                     validationErrors = results["errors"].ToObject<Dictionary<string, string[]>>();
                 }
 

@@ -63,10 +63,10 @@ namespace PrinoZa.RalvoRaApi.Services
 
                 var content = new StringContent(JsonConvert.SerializeObject(updateSlaveModel), Encoding.UTF8, "application/json");
                 var response = httpClient.PutAsync($"{_baseUrl}slaves", content).Result;
-                var results = JsonConvert.DeserializeObject<JObject>(response.Content.ReadAsStringAsync().Result);
 
                 if (response.StatusCode == System.Net.HttpStatusCode.BadRequest)
                 {
+                    var results = JsonConvert.DeserializeObject<JObject>(response.Content.ReadAsStringAsync().Result);
                     validationErrors = results["errors"].ToObject<Dictionary<string, string[]>>();
                 }
 
@@ -84,10 +84,10 @@ namespace PrinoZa.RalvoRaApi.Services
 
                 var content = new StringContent(JsonConvert.SerializeObject(updateSlaveModel), Encoding.UTF8, "application/json");
                 var response = httpClient.PostAsync($"{_baseUrl}slaves", content).Result;
-                var results = JsonConvert.DeserializeObject<JObject>(response.Content.ReadAsStringAsync().Result);
 
                 if (response.StatusCode == System.Net.HttpStatusCode.BadRequest)
                 {
+                    var results = JsonConvert.DeserializeObject<JObject>(response.Content.ReadAsStringAsync().Result);
                     validationErrors = results["errors"].ToObject<Dictionary<string, string[]>>();
                 }
 
@@ -116,10 +116,10 @@ namespace PrinoZa.RalvoRaApi.Services
 
                     request.Content = content;
                     response = httpClient.SendAsync(request).Result;
-                    var results = JsonConvert.DeserializeObject<JObject>(response.Content.ReadAsStringAsync().Result);
 
                     if (response.StatusCode == System.Net.HttpStatusCode.BadRequest)
                     {
+                        var results = JsonConvert.DeserializeObject<JObject>(response.Content.ReadAsStringAsync().Result);
                         validationErrors = results["errors"].ToObject<Dictionary<string, string[]>>();
                     }
                 }
