@@ -36,6 +36,14 @@ namespace PrinoZa.Tests
             }
             checker.CurrentCheck.CheckLineCurrents("a.csv", 9, 10.0);
             Assert.Contains("Potential current imbalance detected", checker.CurrentCheck.ReportText);
+            // A lost phase, reading zero, is an imbalance too.
+            CurrentImbalanceCheck lostPhase = new CurrentImbalanceCheck();
+            foreach (int reading in Enumerable.Range(0, 4))
+            {
+                lostPhase.AddLineCurrents(12, 12, 0, 8);
+            }
+            lostPhase.CheckLineCurrents("a.csv", 20, 10.0);
+            Assert.Contains("Potential current imbalance detected", lostPhase.ReportText);
 
             checker.PowerCheck.AddScaledLinePowers(5, -4, 5);
             checker.PowerCheck.CheckScaledActivePowers("a.csv", 10);

@@ -84,14 +84,16 @@ namespace PrinoZa.FirmwareUpload
                 // unchanged.
                 ushort size = (ushort)BitConverter.ToInt16(_rawData, 0);
 
-                RawData = new List<byte>();
+                List<byte> rawData = new List<byte>();
                 // Keeps the two size bytes plus size payload bytes and drops anything after them.
-                // For example, size 4 copies 6 bytes.
+                // For example, size 4 copies 6 bytes. Fewer bytes than the size leave RawData
+                // unchanged.
                 int end = size + 2;
                 for (int i = 0; i < end; i++)
                 {
-                    RawData.Add(_rawData[i]);
+                    rawData.Add(_rawData[i]);
                 }
+                RawData = rawData;
             }
             catch (Exception)
             {

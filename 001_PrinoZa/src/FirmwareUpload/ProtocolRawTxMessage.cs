@@ -54,6 +54,7 @@ namespace PrinoZa.FirmwareUpload
                     {
                         txFrame.feed(data[i]);
                     }
+                    status = true;
                 }
             }
             catch (Exception) { }

@@ -82,7 +82,16 @@ namespace PrinoZa.FirmwareUpload
                     {
                         checkSumBuffer[i] = (char)inputBuffer[i];
                     }
-                    byte[] base64CheckSumBuffer = Convert.FromBase64CharArray(checkSumBuffer, 0, InputBufferIndex);
+                    byte[] base64CheckSumBuffer;
+                    try
+                    {
+                        base64CheckSumBuffer = Convert.FromBase64CharArray(checkSumBuffer, 0, InputBufferIndex);
+                    }
+                    catch (FormatException)
+                    {
+                        // Noise that is not base64 fails the checksum like any other.
+                        base64CheckSumBuffer = new byte[0];
+                    }
 
                     // The checksum is 3 bytes, least significant first, compared against CRC24
                     // computed over the decoded payload bytes.

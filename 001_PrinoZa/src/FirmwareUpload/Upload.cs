@@ -261,7 +261,7 @@ namespace PrinoZa.FirmwareUpload
 
                         if (bytes_polled > 0)
                         {
-
+                            numberOfTimesNoResponseReceived = 0;
                             ProtocolRawRxMessage polled_message = protocolStack.GetReceivedMessage();
                             if (polled_message.GetType == 64 && polled_message.GetNumberOfArguments == 0)
                             {
@@ -475,7 +475,7 @@ namespace PrinoZa.FirmwareUpload
                                 }
                             }
 
-                            if (transmitted_size == file_size)
+                            if (file_size > 0 && transmitted_size == file_size)
                             {
                                 uploadCompletionInfo.CompletionMessage = "Successfully uploaded firmware.";
                                 uploadCompletionInfo.Success = true;
@@ -545,6 +545,12 @@ namespace PrinoZa.FirmwareUpload
                         streamWriter.WriteLine(ex.Message);
                     }
                 }
+                if (uploadCompletionInfo.CompletionMessage.Length == 0)
+                {
+                    uploadCompletionInfo.CompletionMessage = ex.Message;
+                    uploadCompletionInfo.Result = UploadCompletionInfo.UploadResult.FAILED;
+                }
+                uploadCompletionInfo.Success = false;
             }
             finally
             {

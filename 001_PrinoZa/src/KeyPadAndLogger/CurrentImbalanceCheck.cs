@@ -77,11 +77,11 @@ namespace PrinoZa.KeyPadAndLogger
                     decimal averageCurrent = AverageCurrents.Average();
                     // The difference is relative to the line's own average, not the run current.
                     // For example, L1 at 11 A with a run average of 10 A gives (11 - 10) / 11 *
-                    // 100, about 9.1%. A zero line average throws DivideByZeroException, which the
-                    // catch below ends silently with no report.
-                    decimal percdiffL1 = ((averageL1 - averageCurrent) / averageL1) * 100M;
-                    decimal percdiffL2 = ((averageL2 - averageCurrent) / averageL2) * 100M;
-                    decimal percdiffL3 = ((averageL3 - averageCurrent) / averageL3) * 100M;
+                    // 100, about 9.1%. A line averaging zero, such as a lost phase, is taken
+                    // relative to the run current instead: -100%.
+                    decimal percdiffL1 = ((averageL1 - averageCurrent) / (averageL1 != 0 ? averageL1 : averageCurrent)) * 100M;
+                    decimal percdiffL2 = ((averageL2 - averageCurrent) / (averageL2 != 0 ? averageL2 : averageCurrent)) * 100M;
+                    decimal percdiffL3 = ((averageL3 - averageCurrent) / (averageL3 != 0 ? averageL3 : averageCurrent)) * 100M;
 
                     // Only a difference strictly greater than the threshold counts, and it can be
                     // either above or below the average.

@@ -213,10 +213,9 @@ namespace PrinoZa.KeyPadAndLogger
             try
             {
 
-                // File.Open with only a mode asks for read/write access and no sharing, so the
-                // file must be writable and not held open elsewhere. Every reader in this class
-                // opens it the same way.
-                using (BinaryReader br = new BinaryReader(File.Open(FullFileName, FileMode.Open)))
+                // Opened for reading, sharing with other writers, so a read-only file or one a
+                // logger still holds can be read. Every reader in this class opens it the same way.
+                using (BinaryReader br = new BinaryReader(File.Open(FullFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                 {
                     int headerLength = 0;
                     int headerVersion = 0;
@@ -577,9 +576,10 @@ namespace PrinoZa.KeyPadAndLogger
                 if (File.Exists(decodingFile))
                 {
                     var deserializer = new System.Xml.Serialization.XmlSerializer(typeof(ModbusRegisterList));
-                    var reader = new System.IO.StreamReader(decodingFile);
-                    decodeList = (ModbusRegisterList)deserializer.Deserialize(reader);
-                    reader.Close();
+                    using (var reader = new System.IO.StreamReader(decodingFile))
+                    {
+                        decodeList = (ModbusRegisterList)deserializer.Deserialize(reader);
+                    }
                 }
             }
             catch (Exception) { }
@@ -647,6 +647,11 @@ namespace PrinoZa.KeyPadAndLogger
 
                 string[] split1 = dataLine.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
                 int columnIndex = -1;
+                // Indexes found for another file's header are cleared first.
+                foreach (string column in CSVColumnIndexes.Keys.ToList())
+                {
+                    CSVColumnIndexes[column] = int.MinValue;
+                }
                 // Matching is by substring on upper-cased text. "Timestamp" at index 0 sets the
                 // TIMESTAMP index, and a later column with the same keyword overwrites an earlier
                 // one.
@@ -721,7 +726,7 @@ namespace PrinoZa.KeyPadAndLogger
                 }
 
 
-                using (BinaryReader br = new BinaryReader(File.Open(FullFileName, FileMode.Open)))
+                using (BinaryReader br = new BinaryReader(File.Open(FullFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                 {
 
                     // Positions step by DataBlockLength. E.g. startBlock 150, endBlock 250 and
@@ -953,10 +958,11 @@ namespace PrinoZa.KeyPadAndLogger
                     } while (dataBlockStartPos <= endBlock);
 
                 }
+                overallResult = true;
             }
             catch (Exception) { }
 
-            // False on every path; the results are only in decodedData.
+            // True once the blocks were walked; the results are in decodedData.
             return overallResult;
         }
         
@@ -1013,6 +1019,11 @@ namespace PrinoZa.KeyPadAndLogger
 
                 string[] split1 = dataLine.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
                 int columnIndex = -1;
+                // Indexes found for another file's header are cleared first.
+                foreach (string column in CSVColumnIndexes.Keys.ToList())
+                {
+                    CSVColumnIndexes[column] = int.MinValue;
+                }
                 foreach (string column1 in split1)
                 {
                     columnIndex++;
@@ -1079,7 +1090,7 @@ namespace PrinoZa.KeyPadAndLogger
                 }
 
 
-                using (BinaryReader br = new BinaryReader(File.Open(FullFileName, FileMode.Open)))
+                using (BinaryReader br = new BinaryReader(File.Open(FullFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                 {
 
                     long dataBlockStartPos = startBlock;
@@ -1142,8 +1153,7 @@ namespace PrinoZa.KeyPadAndLogger
 
                         {
                             // Runs for every block, including those that failed the CRC or the
-                            // read. In those cases dataLine2 is empty and an empty string is added
-                            // to the CSV collection.
+                            // read. In those cases dataLine2 is empty and no CSV line is added.
                             string[] split = dataLine2.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
                             try
                             {
@@ -1185,7 +1195,10 @@ namespace PrinoZa.KeyPadAndLogger
                                 string msg = ex.Message;
                             }
 
-                            decodedData.DecodedCSVDataCollection.Add(dataLine2);
+                            if (dataLine2 != string.Empty)
+                            {
+                                decodedData.DecodedCSVDataCollection.Add(dataLine2);
+                            }
 
                         }
 
@@ -1193,6 +1206,7 @@ namespace PrinoZa.KeyPadAndLogger
                     } while (dataBlockStartPos <= endBlock);
 
                 }
+                overallResult = true;
             }
             catch (Exception) { }
 
@@ -1208,7 +1222,7 @@ namespace PrinoZa.KeyPadAndLogger
             List<StatsDataRow> StatsData = new List<StatsDataRow>();
             try
             {
-                using (BinaryReader br = new BinaryReader(File.Open(FullFileName, FileMode.Open)))
+                using (BinaryReader br = new BinaryReader(File.Open(FullFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                 {
                     long dataBlockStartPos = StartBlockPos;
                     int dataBlockN = 1;
@@ -1551,7 +1565,7 @@ namespace PrinoZa.KeyPadAndLogger
             try
             {
 
-                using (BinaryReader br = new BinaryReader(File.Open(FullFileName, FileMode.Open)))
+                using (BinaryReader br = new BinaryReader(File.Open(FullFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                 {
 
                     long dataBlockStartPos = StartBlockPos;
@@ -1607,7 +1621,7 @@ namespace PrinoZa.KeyPadAndLogger
             {
                 Stopwatch stopWatch = new Stopwatch();
                 stopWatch.Start();
-                using (BinaryReader br = new BinaryReader(File.Open(FullFileName, FileMode.Open)))
+                using (BinaryReader br = new BinaryReader(File.Open(FullFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                 {
                     long startPos = StartBlockPos;
                     long endPos = EndBlockPos;
@@ -1686,7 +1700,7 @@ namespace PrinoZa.KeyPadAndLogger
                                     diff = (endPos - startPos) / DataBlockLength;
                                     midPos = (startPos + ((diff / 2) * DataBlockLength));
                                     if (diff == 1)
-                                        midPos = EndBlockPos;
+                                        midPos = endPos;
                                 }
                             }
                         }

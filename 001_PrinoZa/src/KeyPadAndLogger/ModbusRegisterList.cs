@@ -142,7 +142,7 @@ namespace PrinoZa.KeyPadAndLogger
                 {
                     outputString += "-" + prevRegister.ToString() + "f" + prevFunctionCode.ToString() + ";";
                 }
-                else
+                else if (outputString != string.Empty)
                 {
                     outputString += "f" + prevFunctionCode.ToString() + ";";
                 }
