@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.Serialization;
 using PrinoZa.RIO;
 using PrinoZa.SerialIO;
@@ -90,6 +91,12 @@ namespace PrinoZa.Tests
             Assert.Equal("0", again.Polarities[9]);
             Assert.Equal("250", again.ActiveDelays[0]);
             Assert.Equal("750", again.InActiveDelays[4]);
+
+            // A range that starts past input 0 reads the same values for its inputs.
+            RIOInputConfiguration part;
+            Assert.True(RioModule.ReadAllInputData(portIO.Port, out part, 3, 2, 3));
+            Assert.Equal(new[] { "9", again.Associations[3], again.Associations[4] }, part.Associations.Values.ToArray());
+            Assert.Equal("750", part.InActiveDelays[4]);
         }
 
         [Fact]

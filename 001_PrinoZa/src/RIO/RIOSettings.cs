@@ -63,9 +63,9 @@ namespace PrinoZa.RIO
         }
 
         /// <summary>
-        /// Matches only a boxed int equal to Function. Any other object, including a long or
-        /// another item with the same Function, gives false, because the failed cast is caught.
-        /// Example: an item with Function 3 equals 3 but not 3L.
+        /// Matches the item itself or a boxed int equal to Function. Any other object, including a
+        /// long or another item with the same Function, gives false, because the failed cast is
+        /// caught. Example: an item with Function 3 equals 3 but not 3L.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -73,6 +73,9 @@ namespace PrinoZa.RIO
             {
                 if (obj is null)
                     return false;
+
+                if (obj == this)
+                    return true;
 
                 if ((int)obj == Function)
                     return true;
@@ -115,8 +118,8 @@ namespace PrinoZa.RIO
         }
 
         /// <summary>
-        /// Matches only a boxed int equal to Polarity. Every other object, including another item
-        /// of this type, gives false.
+        /// Matches the item itself or a boxed int equal to Polarity. Every other object, including
+        /// another item of this type, gives false.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -124,6 +127,9 @@ namespace PrinoZa.RIO
             {
                 if (obj is null)
                     return false;
+
+                if (obj == this)
+                    return true;
 
                 if ((int)obj == Polarity)
                     return true;

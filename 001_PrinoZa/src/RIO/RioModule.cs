@@ -2223,14 +2223,14 @@ namespace PrinoZa.RIO
                     // so the value for reply x is found at index 2x + 1
                     for (i = inputStartRange; i <= inputEndRange; i++)
                     {
-                        readIndex = (2 * i + 1);
+                        readIndex = (2 * (i - inputStartRange) + 1);
                         config.Associations.Add(counter, lines[readIndex]);
                         counter++;
 
                     }
                     #endregion //Input Assocs
                     #region Read Back Input Polarities
-                    int startLineIndex = inputEndRange + 1;
+                    int startLineIndex = numInputs;
                     int endLineIndex = startLineIndex + numInputs - 1;
                     counter = inputStartRange;
                     for (i = startLineIndex; i <= endLineIndex; i++)
@@ -2514,14 +2514,14 @@ namespace PrinoZa.RIO
                     // so the value for reply x is found at index 2x + 1
                     for (i = outputStartRange; i <= outputEndRange; i++)
                     {
-                        readIndex = (2 * i + 1);
+                        readIndex = (2 * (i - outputStartRange) + 1);
                         config.Associations.Add(counter, lines[readIndex]);
                         counter++;
 
                     }
                     #endregion //Output Assocs
                     #region Read Back Output Polarities
-                    int startLineIndex = outputEndRange + 1;
+                    int startLineIndex = numOutputs;
                     int endLineIndex = startLineIndex + numOutputs - 1;
                     counter = outputStartRange;
                     for (i = startLineIndex; i <= endLineIndex; i++)
@@ -2944,6 +2944,35 @@ namespace PrinoZa.RIO
                     RioNetworkInfo configCheck = null;
                     if (RioModule.ReadAllNetworkInformation(port, out configCheck, 3))
                     {
+                        if (networkInfo.DHCPActive != configCheck.DHCPActive)
+                        {
+                            errorMsg += "Failed to write DHCP client to " + networkInfo.DHCPActive + Environment.NewLine;
+                            retVal = false;
+                        }
+                        if (networkInfo.IpAddrStr != configCheck.IpAddrStr)
+                        {
+                            errorMsg += "Failed to write IP address to " + networkInfo.IpAddrStr + Environment.NewLine;
+                            retVal = false;
+                        }
+                        if (networkInfo.GatewayStr != configCheck.GatewayStr)
+                        {
+                            errorMsg += "Failed to write gateway to " + networkInfo.GatewayStr + Environment.NewLine;
+                            retVal = false;
+                        }
+                        if (networkInfo.NetMaskStr != configCheck.NetMaskStr)
+                        {
+                            errorMsg += "Failed to write subnet mask to " + networkInfo.NetMaskStr + Environment.NewLine;
+                            retVal = false;
+                        }
+                        for (int tcpPort = 0; tcpPort <= 4; tcpPort++)
+                        {
+                            if (networkInfo.ModbusTCPPortEnable[tcpPort] != configCheck.ModbusTCPPortEnable[tcpPort] ||
+                                networkInfo.ModbusTCPPortNumber[tcpPort] != configCheck.ModbusTCPPortNumber[tcpPort])
+                            {
+                                errorMsg += "Failed to write Modbus TCP port " + tcpPort + Environment.NewLine;
+                                retVal = false;
+                            }
+                        }
                         if (retVal)
                         {
                             break;
@@ -3626,7 +3655,6 @@ namespace PrinoZa.RIO
             {
                 replyStr = errorStr;
             }
-            replyStr = responseStr;
             return retVal;
         }
         #endregion
