@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -45,11 +47,51 @@ namespace PrinoZa.Tests
                     Assert.Equal(20, inputCombos.Count);
                     Assert.Equal(29, ((ComboBox)inputs.Controls["comboBoxInput9"]).Items.Count);
                     Assert.Equal(10, inputs.Controls.OfType<MaskedTextBox>().Count(m => m.Name.StartsWith("maskedTextBoxActiveDelay")));
+                    // An item of either kind, given itself, is selected.
+                    ComboBox parity = Field<ComboBox>(form, "comboBoxModbusRTUParity");
+                    parity.SelectedItem = parity.Items[2];
+                    Assert.Equal(2, parity.SelectedIndex);
+                    ComboBox polarity = inputCombos.First(c => c.Items[0] is PrinoZa.RIO.RIOInputOutputComboPolarityItem);
+                    polarity.SelectedItem = polarity.Items[1];
+                    Assert.Equal(1, polarity.SelectedIndex);
                     var outputs = Field<TableLayoutPanel>(form, "tableLayoutPanelOutputControls");
                     Assert.Equal(14, outputs.Controls.OfType<ComboBox>().Count());
                     Assert.Equal(110, ((ComboBox)outputs.Controls["comboBoxOutput6"]).Items.Count);
                 }
             });
+        }
+
+        [Fact]
+        public void VfdModesFromTheFileAndACoefficientTypedWithAComma()
+        {
+            string csv = Path.Combine(PrinoZa.FileUtils.LocalAppFiles.GetRIOAppFilesLocation(), "RioVfdMode.csv");
+            Directory.CreateDirectory(Path.GetDirectoryName(csv));
+            File.WriteAllText(csv, "5,Extra drive\n");
+            try
+            {
+                RunOnUiThread(() =>
+                {
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                    using (var form = new global::RIOConfig.RIOConfig())
+                    {
+                        form.Show();
+                        Pump(100);
+                        // The file's modes follow the built-in ones.
+                        Assert.Equal(new[] { "Disabled", "Allen Bradley PowerFlex", "Extra drive" },
+                            Field<ComboBox>(form, "comboBoxVfdMode").Items.Cast<object>().Select(i => i.ToString()).ToArray());
+
+                        // The device reads coefficients with a point, whatever the PC's culture.
+                        Field<MaskedTextBox>(form, "maskedTextBoxPIDProportionalCoeff").Text = "0,5";
+                        object[] args = { null, null };
+                        form.GetType().GetMethod("CollectVfdPIDSettingsFromGUI", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+                        Assert.Equal("0.5", ((PrinoZa.RIO.RioVfdPIDInfo)args[0]).PCoefficient);
+                    }
+                });
+            }
+            finally
+            {
+                File.Delete(csv);
+            }
         }
 
         [Fact]

@@ -323,6 +323,9 @@ namespace RIOConfig
 
             tabPageWatchdog.BackgroundImage = Properties.Resources.background_image1;
             tabPageWatchdog.BackgroundImageLayout = ImageLayout.Stretch;
+
+            bgImage.Dispose();
+            layerstackImage.Dispose();
         }
 
         /// <summary>

@@ -235,7 +235,7 @@ namespace RIOConfig
             }
             catch (System.Exception ex)
             {
-
+                MessageBox.Show("Failed to write serial number" + Environment.NewLine + ex.Message, "Fail", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
         /// <summary>
@@ -256,7 +256,7 @@ namespace RIOConfig
             }
             catch (System.Exception ex)
             {
-
+                MessageBox.Show(this, "Failed to read the uptime." + Environment.NewLine + ex.Message, "Read Fail", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         /// <summary>
@@ -707,6 +707,7 @@ namespace RIOConfig
                                     {
                                         uci.CompletionMessage += "RIO bootloader timeout occured on port" + serialIO.PortName + Environment.NewLine;
                                     }
+                                    serialIO.Dispose();
                                 }
                             }
                         }
@@ -716,6 +717,7 @@ namespace RIOConfig
                             // failure, but the scan still continues to the next port.
                             uci.Result = UploadCompletionInfo.UploadResult.FAILED;
                             uci.CompletionMessage += "Failed to put RIO into bootloader mode on port " + serialIO.PortName + Environment.NewLine;
+                            serialIO.Dispose();
                         }
                     }
                 }
@@ -772,7 +774,11 @@ namespace RIOConfig
         {
             try
             {
-                if (e.Result is UploadCompletionInfo)
+                if (e.Error != null)
+                {
+                    MessageBox.Show(e.Error.Message, "Update Fail", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
+                else if (e.Result is UploadCompletionInfo)
                 {
                     UploadCompletionInfo uci = (UploadCompletionInfo)e.Result;
                     if (uci.Success)
@@ -808,8 +814,8 @@ namespace RIOConfig
                 Cursor = Cursors.Default;
                 buttonUpdate.Enabled = true;
                 // The port is disposed whatever the outcome, so any later command needs a new
-                // search, matching the reconnect message.
-                RIOPortIO.Dispose();
+                // search, matching the reconnect message. It is null when its reopen failed.
+                RIOPortIO?.Dispose();
                 progressBarFWUpdate.Value = 0;
                 ThreadSafe.SetControlProperty(progressBarFWUpdate, "Visible", false);
             }

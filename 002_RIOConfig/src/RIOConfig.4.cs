@@ -246,8 +246,9 @@ namespace RIOConfig
             }
             catch (Exception exc)
             {
-                // An exception counts as failure, with no read-back.
+                // An exception counts as failure, with no read-back, and its text is the message.
                 result = false;
+                msg = exc.Message;
             }
 
             return result;

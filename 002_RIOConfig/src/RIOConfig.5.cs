@@ -49,8 +49,9 @@ namespace RIOConfig
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(this, "Failed to read output configuration." + Environment.NewLine + ex.Message, "Read Fail", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             // Exceptions are swallowed above, so this reset always runs.
@@ -342,7 +343,8 @@ namespace RIOConfig
                 {
                     // Before 1.1.1 the output-frequency-factor, reverse-ramp and forward-speed
                     // fields are hidden. Before 1.1.6 the Modbus error and speed limit fields are
-                    // hidden. From 1.1.6 on, all of them are shown.
+                    // hidden. From 1.1.6 on, all of them are shown. Each branch sets every one of
+                    // them, whatever device was shown before.
                     if (RIOInformation.FirmwareVersion < new VersionNumber(1,1,1))
                     {
                         maskedTextBoxVfdOutputFrequencyFactor.Visible = false;
@@ -351,9 +353,25 @@ namespace RIOConfig
                         labelOutputFreqFactor.Visible = false;
                         LabelForwardSpeed.Visible = false;
                         LabelReverseRampDuration.Visible = false;
+
+                        labelModbusErrorMode.Visible = false;
+                        labelModbusErrorThreshold.Visible = false;
+                        maskedTextBoxModbusErrorThreshold.Visible = false;
+                        comboBoxModbusErrorMode.Visible = false;
+                        maskedTextBoxVfdLowSpeedLimit.Visible = false;
+                        maskedTextBoxVfdHighSpeedLimit.Visible = false;
+                        labelVfdLowSpeedLimit.Visible = false;
+                        labelVfdHighSpeedLimit.Visible = false;
                     }
                     else if (RIOInformation.FirmwareVersion < new VersionNumber(1, 1, 6))
                     {
+                        maskedTextBoxVfdOutputFrequencyFactor.Visible = true;
+                        maskedTextBoxReverseRampDuration.Visible = true;
+                        maskedTextBoxVfdForwardSpeed.Visible = true;
+                        labelOutputFreqFactor.Visible = true;
+                        LabelForwardSpeed.Visible = true;
+                        LabelReverseRampDuration.Visible = true;
+
                         labelModbusErrorMode.Visible = false;
                         labelModbusErrorThreshold.Visible = false;
                         maskedTextBoxModbusErrorThreshold.Visible = false;
@@ -487,8 +505,8 @@ namespace RIOConfig
         private void UpdateVfdPIDControls(RioVfdPIDInfo vfdPIDInfo)
         //**************************************************************************************
         {
-            // Any exception ends the update silently. Controls after the failing step keep their
-            // previous contents, for example a coefficient that does not parse.
+            // Any exception ends the update with a message. Controls after the failing step keep
+            // their previous contents, for example a coefficient that does not parse.
             try
             {
                 // The device's coefficients are parsed with the invariant culture, so they are
@@ -604,8 +622,9 @@ namespace RIOConfig
                 }
                 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(this, "Failed to show the VFD/PID settings." + Environment.NewLine + ex.Message, "Read Fail", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
         }
@@ -784,10 +803,10 @@ namespace RIOConfig
                     if (float.TryParse(maskedTextBoxPIDProportionalCoeff.Text,
                         System.Globalization.NumberStyles.Float, numberFormat, out floatValue))
                     {
-                            // The coefficient is stored re-formatted from a float in the current
-                            // culture, not as typed. Digits beyond single precision are dropped,
-                            // so 0.123456789 is sent as "0.1234568".
-                            vfdPIDInfo.PCoefficient = floatValue.ToString();
+                            // The coefficient is stored re-formatted from a float with '.' as the
+                            // separator, as the device reads it, not as typed. Digits beyond single
+                            // precision are dropped, so 0.123456789 is sent as "0.1234568".
+                            vfdPIDInfo.PCoefficient = floatValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else
                     {
@@ -798,7 +817,7 @@ namespace RIOConfig
                     if (float.TryParse(maskedTextBoxPIDIntegralCoeff.Text,
                         System.Globalization.NumberStyles.Float, numberFormat, out floatValue))
                     {
-                        vfdPIDInfo.ICoefficient = floatValue.ToString();
+                        vfdPIDInfo.ICoefficient = floatValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else
                     {
@@ -809,7 +828,7 @@ namespace RIOConfig
                     if (float.TryParse(maskedTextBoxPIDDerivitiveCoeff.Text,
                         System.Globalization.NumberStyles.Float, numberFormat, out floatValue))
                     {
-                        vfdPIDInfo.DCoefficient = floatValue.ToString();
+                        vfdPIDInfo.DCoefficient = floatValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else
                     {
@@ -831,7 +850,7 @@ namespace RIOConfig
                     if (float.TryParse(maskedTextBoxVfdOutputFrequencyFactor.Text,
                         System.Globalization.NumberStyles.Float, numberFormat, out floatValue))
                     {
-                        vfdPIDInfo.OutputFrequencyFactor = floatValue.ToString();
+                        vfdPIDInfo.OutputFrequencyFactor = floatValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
                     else
                     {

@@ -139,10 +139,11 @@ namespace RIOConfig
                         }
                     }
                     // serialise config object to content file
-                    FileStream writer = new FileStream(fileDialog.FileName, FileMode.Create);
-                    DataContractSerializer ser = new DataContractSerializer(typeof(RIOSettings));
-                    ser.WriteObject(writer, RioSettings);
-                    writer.Close();
+                    using (FileStream writer = new FileStream(fileDialog.FileName, FileMode.Create))
+                    {
+                        DataContractSerializer ser = new DataContractSerializer(typeof(RIOSettings));
+                        ser.WriteObject(writer, RioSettings);
+                    }
 
                     // reset mouse pointer
                     this.Cursor = Cursors.Default;
@@ -225,11 +226,17 @@ namespace RIOConfig
                     this.labelSavedFileSelected.Text = System.IO.Path.GetFileName(fileDialog.FileName);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 this.ReadRIOSettings = null;
                 this.labelSavedFileSelected.Text = string.Empty;
                 this.buttonWriteSettings.Enabled = false;
+                this.buttonLoadFileInputs.Enabled = false;
+                this.buttonLoadFileOutputs.Enabled = false;
+                this.buttonLoadFileNetInfo.Enabled = false;
+                this.buttonLoadFileWatchdogInfo.Enabled = false;
+                this.buttonLoadFileVfdPIDInfo.Enabled = false;
+                MessageBox.Show(ex.Message, "Failed to load settings file", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -302,9 +309,9 @@ namespace RIOConfig
                     MessageBox.Show(Message, "Completion Status", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                return;
+                MessageBox.Show(ex.Message, "Completion Status", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {

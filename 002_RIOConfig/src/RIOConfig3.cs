@@ -206,10 +206,10 @@ namespace RIOConfig
                     }
                 }
 
-                // If we have any configuration from csv, use it
+                // Modes from the csv follow the built-in Disabled and PowerFlex modes
                 if (VfdModeCsvCollection.Count() > 0)
                 {
-                    VfdModeCollection = new List<RIOInputOutputComboItem>(VfdModeCsvCollection);
+                    VfdModeCollection.AddRange(VfdModeCsvCollection);
                 }
                 // The tooltip goes on comboBoxVfdMode, whatever combo was passed in.
                 toolTipVFD.SetToolTip(comboBoxVfdMode, vfdTooltip);
@@ -412,6 +412,10 @@ namespace RIOConfig
                                         if (MessageBox.Show(destFile + " exists. Overwrite file ?", "File already exists", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                         {
                                             File.Copy(file, destFile, true);
+                                        }
+                                        else
+                                        {
+                                            continue;
                                         }
                                     }
                                     else
@@ -739,7 +743,12 @@ namespace RIOConfig
                     UpdateSearchButton();
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                PrinoZa.ThreadSafe.ThreadSafe.SetControlProperty(labelRIO, "Text", "Error " + (e.Error ?? ex).Message);
+                RioStatus = RioConnectionStatus.NotConnected;
+                UpdateSearchButton();
+            }
         }
         #endregion
 
