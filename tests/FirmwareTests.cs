@@ -62,10 +62,12 @@ namespace PrinoZa.Tests
         [Fact]
         public void UploadSendsTheImageToTheRio()
         {
-            byte[] image = WriteFirmware(folder, "RF_03127", 1000);
+            // Twelve chunks from a device that pauses a second before asking for each: the pauses
+            // are not a lost device.
+            byte[] image = WriteFirmware(folder, "RF_03127", 3000);
             FirmwareFileVersionInfo newest;
             FirmwareFileVersionInfo.GetLatestFirmware("*", DeviceType.RIOFirmware, out newest);
-            using (StandIn rio = new StandIn("rio-device/rio_device.py", "--hw-revision 3 --image {folder}/image.bin"))
+            using (StandIn rio = new StandIn("rio-device/rio_device.py", "--hw-revision 3 --pace 1 --image {folder}/image.bin"))
             {
                 string received = Path.Combine(rio.Folder, "image.bin");
                 UploadCompletionInfo result = UploadTo(rio, newest);

@@ -12,10 +12,11 @@ SerialPort.GetPortNames finds it), the way PrinoZa.RIO.RioModule and the firmwar
   base64(CRC-24, 3 bytes LSB first) 0x00; Hello (0x21) answered with 10 arguments, the last the
   hardware revision; Query (0x40); a Request (0x23) for each chunk in order; Bye (0x24, code 0).
   Frames with a bad CRC or base64 are dropped and the chunk asked for again. The received image
-  is written to the --image file, and the console comes back.
+  is written to the --image file, and the console comes back. With --pace S each next chunk is
+  asked for S seconds after the last one came, as a slow device does.
 
 Usage: rio_device.py --link /dev/ttyUSB0 [--version 1.2.6] [--serial 0] [--hardware-id 5]
-                     [--part-id GALNOZO_RIO] [--hw-revision 3] [--image rio-image.bin]
+                     [--part-id GALNOZO_RIO] [--hw-revision 3] [--image rio-image.bin] [--pace 1]
 """
 import argparse
 import base64
@@ -79,6 +80,7 @@ class Rio:
         self.part_id = args.part_id
         self.hw_revision = args.hw_revision
         self.image_path = args.image
+        self.pace = args.pace
         self.serial = args.serial
         self.started = time.time()
         self.clock_offset = datetime.timedelta()
@@ -210,6 +212,10 @@ class Rio:
             expected = min(CHUNK, self.size - len(self.image))
             if len(arguments[0]) == expected:
                 self.image += arguments[0]
+            if len(self.image) < self.size and self.pace:
+                # A slow device: the next block is asked for after the pace.
+                self.pending.append((time.time() + self.pace, self.request()))
+                return b''
             if len(self.image) < self.size:
                 return self.request()
             with open(self.image_path, 'wb') as image:
@@ -243,6 +249,7 @@ def main():
     parser.add_argument('--part-id', default='GALNOZO_RIO', help='part ID reported by id')
     parser.add_argument('--hw-revision', type=int, default=3, help='hardware revision told to the uploader')
     parser.add_argument('--image', default='rio-image.bin', help='file that receives an uploaded image')
+    parser.add_argument('--pace', type=float, default=0, help='seconds the device takes to ask for each next block')
     args = parser.parse_args()
 
     master, slave = os.openpty()
