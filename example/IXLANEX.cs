@@ -88,7 +88,7 @@ namespace PrinoZa.Example
                 console.ReadIpInfo(out info);
                 foreach (var item in info.pp1InfoCollection.Concat(info.st0InfoCollection))
                 {
-                    Console.WriteLine(item.Key + item.Value);
+                    Console.WriteLine(item.Key + " " + item.Value);
                 }
                 return 0;
             });
