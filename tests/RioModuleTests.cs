@@ -139,6 +139,11 @@ namespace PrinoZa.Tests
             Assert.Equal("120", again.ModbusTcpKeepAlive);
             Assert.Equal("19200", again.ModbusRTUBaudrate);
             Assert.Equal("even", again.ModbusRTUParity);
+
+            // An address the device refuses is a failed write.
+            again.GatewayStr = "10.1.2.300";
+            Assert.False(RioModule.WriteAllNetworkInformation(portIO.Port, out error, 1, again));
+            Assert.Contains("Failed to write gateway", error);
         }
 
         [Fact]

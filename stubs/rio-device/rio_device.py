@@ -7,7 +7,8 @@ SerialPort.GetPortNames finds it), the way PrinoZa.RIO.RioModule and the firmwar
 - the text console: every byte echoed (CR or LF as CR LF); a line ended by CR or LF runs and its
   reply lines follow, each ended by CR LF. Commands: id, configuration <key> [value], ip, rtc
   [time], uptime, serialNumber [value], reset, bootloader. What is written is kept, so a read
-  after a write returns it, also after the port is closed and opened again.
+  after a write returns it, also after the port is closed and opened again; an address that is
+  not four numbers 0-255 is refused with "Invalid argument".
 - after `bootloader`, the device's side of the upload protocol: frames 0xFF base64(payload) 0xFE
   base64(CRC-24, 3 bytes LSB first) 0x00; Hello (0x21) answered with 10 arguments, the last the
   hardware revision; Query (0x40); a Request (0x23) for each chunk in order; Bye (0x24, code 0).
@@ -32,6 +33,11 @@ import tty
 HELLO, QUERY, REQUEST, BYE = 0x21, 0x40, 0x23, 0x24
 FRAME_START, PAYLOAD_END, FRAME_END = 0xFF, 0xFE, 0x00
 CHUNK = 256
+
+
+def is_ipv4(text):
+    parts = text.split('.')
+    return len(parts) == 4 and all(part.isdigit() and int(part) < 256 for part in parts)
 
 
 def crc24(data):
@@ -139,6 +145,8 @@ class Rio:
             if key not in self.config:
                 return ['Variable not found']
             if len(values) > 1:
+                if key in ('ipAddress', 'subnetMask', 'defaultGateway') and not is_ipv4(values[1]):
+                    return ['Invalid argument']
                 self.config[key] = ' '.join(values[1:])
             return [self.config[key]]
         if command == 'serialNumber':
