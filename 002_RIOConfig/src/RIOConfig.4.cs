@@ -712,6 +712,7 @@ namespace RIOConfig
             }
             catch (Exception exc)
             {
+                MessageBox.Show(this, "Failed to read watchdog configuration." + Environment.NewLine + exc.Message, "Read Fail", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
 
             // Show the default cursor
@@ -1099,6 +1100,7 @@ namespace RIOConfig
             }
             catch (Exception exc)
             {
+                MessageBox.Show(this, "Failed to read input configuration." + Environment.NewLine + exc.Message, "Read Fail", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
 
             // Show the default cursor

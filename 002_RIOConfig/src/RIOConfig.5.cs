@@ -54,7 +54,7 @@ namespace RIOConfig
                 MessageBox.Show(this, "Failed to read output configuration." + Environment.NewLine + ex.Message, "Read Fail", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            // Exceptions are swallowed above, so this reset always runs.
+            // Exceptions are caught above, so this reset always runs.
             this.Cursor = Cursors.Default;
         }
 
@@ -492,11 +492,12 @@ namespace RIOConfig
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(this, "Failed to read Vfd PID configuration." + Environment.NewLine + ex.Message, "Read Fail", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            // Exceptions are swallowed above, so this reset always runs.
+            // Exceptions are caught above, so this reset always runs.
             this.Cursor = Cursors.Default;
 
         }

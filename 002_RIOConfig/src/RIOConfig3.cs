@@ -608,9 +608,8 @@ namespace RIOConfig
                 if (!e.Cancelled)
                 {
                     // Reading e.Result when the worker ended with an error rethrows that error.
-                    // The outer catch then swallows it, so the form stays as it was apart from the
-                    // stopped timer. Cancelled is checked first because reading Result on a
-                    // cancelled run also throws.
+                    // The outer catch then shows it and leaves the form not connected. Cancelled
+                    // is checked first because reading Result on a cancelled run also throws.
                     if (e.Result is RioInfo)
                     {
                         RIOInformation = (RioInfo)e.Result;
@@ -745,6 +744,9 @@ namespace RIOConfig
             }
             catch (Exception ex)
             {
+                // A search that failed, or a read after connecting that threw, leaves no
+                // connection.
+                ClosePort();
                 PrinoZa.ThreadSafe.ThreadSafe.SetControlProperty(labelRIO, "Text", "Error " + (e.Error ?? ex).Message);
                 RioStatus = RioConnectionStatus.NotConnected;
                 UpdateSearchButton();
