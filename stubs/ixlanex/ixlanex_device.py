@@ -84,9 +84,9 @@ class Console:
             elif line:
                 pieces.append(echo)
                 echo = ''
-                reply = ''.join(reply + '\r\n' for reply in self.run(line)) + '$ \n'
-                size = self.chunk or len(reply)
-                pieces.extend(reply[i:i + size] for i in range(0, len(reply), size))
+                text = ''.join(reply + '\r\n' for reply in self.run(line)) + '$ \n'
+                size = self.chunk or len(text)
+                pieces.extend(text[i:i + size] for i in range(0, len(text), size))
         if echo:
             pieces.append(echo)
         return [piece.encode('latin-1') for piece in pieces]

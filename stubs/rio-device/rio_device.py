@@ -220,11 +220,11 @@ class Rio:
             expected = min(CHUNK, self.size - len(self.image))
             if len(arguments[0]) == expected:
                 self.image += arguments[0]
-            if len(self.image) < self.size and self.pace:
-                # A slow device: the next block is asked for after the pace.
-                self.pending.append((time.time() + self.pace, self.request()))
-                return b''
             if len(self.image) < self.size:
+                if self.pace:
+                    # A slow device: the next block is asked for after the pace.
+                    self.pending.append((time.time() + self.pace, self.request()))
+                    return b''
                 return self.request()
             with open(self.image_path, 'wb') as image:
                 image.write(self.image)

@@ -2,8 +2,9 @@
 // members that PrinoZa.BluetoothLE calls, one radio and one peripheral: the IXLANEX module
 // stand-in (stubs/ixlanex), reached over TCP at the address in the WCL_PERIPHERAL setting
 // (environment, host:port). The peripheral has one service with the IXLANEX data exchange
-// characteristic, listed before another 128-bit service of its own; a value written to it goes to the module's console, and each piece of the
-// console's output (2-byte length, then the bytes) comes back as a notification.
+// characteristic, listed before another 128-bit service of its own; a value written to the
+// characteristic goes to the module's console, and each piece of the console's output (2-byte
+// length, then the bytes) comes back as a notification.
 using System;
 using System.Collections.Generic;
 using System.IO;
