@@ -28,6 +28,10 @@ namespace PrinoZa.Tests
                         Assert.Contains("> configuration modbusTcpPort1 1503", reply);
                         Assert.Contains("1503", reply.Substring(reply.IndexOf('\n')));
                         Assert.DoesNotContain("Command failed", reply);
+                        Field<TextBox>(window, "textBoxCommand").Text = "uptime";
+                        Field<TextBox>(window, "textBoxValue").Text = "";
+                        Call(window, "buttonSend_Click", null, null);
+                        Assert.Contains("\n> uptime", Field<TextBox>(window, "textBoxReply").Text);
                     }
                 });
             }

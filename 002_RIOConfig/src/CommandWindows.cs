@@ -42,7 +42,7 @@ namespace RIOConfig
                 string reply;
                 bool ok = RioModule.GenericConsoleCommand(RIOPortIO.Port, command, COMMAND_RETRIES, out reply, textBoxValue.Text.Trim());
                 textBoxReply.AppendText("> " + (command + " " + textBoxValue.Text.Trim()).Trim() + Environment.NewLine);
-                textBoxReply.AppendText(reply.Replace("\r\n", Environment.NewLine));
+                textBoxReply.AppendText(reply.Replace("\r\n", Environment.NewLine) + Environment.NewLine);
                 if (!ok)
                 {
                     textBoxReply.AppendText("Command failed" + Environment.NewLine);
