@@ -4,7 +4,7 @@
 set -e
 cd "$(dirname "$0")/.."
 bash scripts/setup.sh
-dotnet build 002_RIOConfig/RIOConfig.csproj -c Release -nologo -v q
+dotnet build RIOConfig/RIOConfig.csproj -c Release -nologo -v q
 gcc -shared -fPIC -O2 -o stubs/ptyshim/libptyshim.so stubs/ptyshim/ptyshim.c -ldl
 if [ ! -e /dev/ttyUSB0 ]; then
     python3 stubs/rio-device/rio_device.py --link /dev/ttyUSB0 --version "${RIO_VERSION:-1.2.6}" \
@@ -15,7 +15,7 @@ if [ ! -e /dev/ttyUSB0 ]; then
 fi
 export MONO_IOMAP=all
 export LD_PRELOAD="$PWD/stubs/ptyshim/libptyshim.so"
-exe=002_RIOConfig/bin/Release/net48/RIOConfig.exe
+exe=RIOConfig/bin/Release/net48/RIOConfig.exe
 if [ -n "$DISPLAY" ]; then
     mono "$exe"
 else
