@@ -19,12 +19,12 @@ namespace RIOConfig
         {
             // Input i (0 to 9) fills row i+1, columns 1 to 4, and is stored under key i in each of
             // the four collections.
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < RioModule.NUMBER_RIO_INPUTS; i++)
             {
                 ComboBox theCombo = new ComboBox();
-                theCombo.Anchor = ((AnchorStyles)((AnchorStyles.Left | AnchorStyles.Right)));
+                theCombo.Anchor = AnchorStyles.Left | AnchorStyles.Right;
                 theCombo.DropDownStyle = ComboBoxStyle.DropDownList;
-                theCombo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+                theCombo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, 0);
                 theCombo.FormattingEnabled = true;
                 theCombo.Name = "comboBoxInput" + i.ToString();
                 theCombo.Size = new System.Drawing.Size(344, 24);
@@ -33,9 +33,9 @@ namespace RIOConfig
                 this.tableLayoutPanelInputControls.Controls.Add(theCombo, 1, i + 1);
 
                 theCombo = new ComboBox();
-                theCombo.Anchor = ((AnchorStyles)((AnchorStyles.Left | AnchorStyles.Right)));
+                theCombo.Anchor = AnchorStyles.Left | AnchorStyles.Right;
                 theCombo.DropDownStyle = ComboBoxStyle.DropDownList;
-                theCombo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+                theCombo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, 0);
                 theCombo.FormattingEnabled = true;
 
                 theCombo.Name = "comboBoxPolarity" + i.ToString();
@@ -45,7 +45,7 @@ namespace RIOConfig
                 this.tableLayoutPanelInputControls.Controls.Add(theCombo, 2, i + 1);
 
                 MaskedTextBox mtb = new MaskedTextBox();
-                mtb.Anchor = ((AnchorStyles)((AnchorStyles.Left | AnchorStyles.Right)));
+                mtb.Anchor = AnchorStyles.Left | AnchorStyles.Right;
                 mtb.Location = new System.Drawing.Point(553, 49);
                 mtb.Name = "maskedTextBoxActiveDelay" + i.ToString();
                 mtb.Size = new System.Drawing.Size(104, 22);
@@ -55,7 +55,7 @@ namespace RIOConfig
                 this.tableLayoutPanelInputControls.Controls.Add(mtb, 3, i + 1);
 
                 mtb = new MaskedTextBox();
-                mtb.Anchor = ((AnchorStyles)((AnchorStyles.Left | AnchorStyles.Right)));
+                mtb.Anchor = AnchorStyles.Left | AnchorStyles.Right;
                 mtb.Location = new System.Drawing.Point(553, 49);
                 mtb.Name = "maskedTextBoxInActiveDelay" + i.ToString();
                 mtb.Size = new System.Drawing.Size(104, 22);
@@ -286,12 +286,12 @@ namespace RIOConfig
         {
             // Output i (0 to 6) fills row i+1, columns 1 and 2, and is stored under key i in both
             // collections.
-            for (int i = 0; i < 7; i++)
+            for (int i = 0; i < RioModule.NUMBER_RIO_OUTPUTS; i++)
             {
                 ComboBox theCombo = new ComboBox();
-                theCombo.Anchor = ((AnchorStyles)((AnchorStyles.Left | AnchorStyles.Right)));
+                theCombo.Anchor = AnchorStyles.Left | AnchorStyles.Right;
                 theCombo.DropDownStyle = ComboBoxStyle.DropDownList;
-                theCombo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+                theCombo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, 0);
                 theCombo.FormattingEnabled = true;
                 theCombo.Name = "comboBoxOutput" + i.ToString();
                 theCombo.Size = new System.Drawing.Size(344, 24);
@@ -301,9 +301,9 @@ namespace RIOConfig
 
 
                 theCombo = new ComboBox();
-                theCombo.Anchor = ((AnchorStyles)((AnchorStyles.Left | AnchorStyles.Right)));
+                theCombo.Anchor = AnchorStyles.Left | AnchorStyles.Right;
                 theCombo.DropDownStyle = ComboBoxStyle.DropDownList;
-                theCombo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+                theCombo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, 0);
                 theCombo.FormattingEnabled = true;
 
                 theCombo.Name = "comboBoxOutputPolarity" + i.ToString();
@@ -437,7 +437,7 @@ namespace RIOConfig
                 if (filesCopied.Length > 0)
                 {
                     MessageBox.Show("Files Copied " + Environment.NewLine + filesCopied, "Files Copied OK !", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    GetRIOFirmare(false);
+                    GetRIOFirmware(false);
                 }
             }
             catch (Exception ex)

@@ -302,10 +302,6 @@ namespace RIOConfig
         /// </summary>
         private void SetTabPageBackgroundImage()
         {
-            Bitmap bgImage = new Bitmap(Properties.Resources.background_image1);
-            Image layerstackImage = new Bitmap(bgImage.Width, bgImage.Height,
-                                                              System.Drawing.Imaging.PixelFormat.Format32bppPArgb);
-
             tabPageSearch.BackgroundImage = Properties.Resources.background_image1;
             tabPageSearch.BackgroundImageLayout = ImageLayout.Stretch;
 
@@ -323,9 +319,6 @@ namespace RIOConfig
 
             tabPageWatchdog.BackgroundImage = Properties.Resources.background_image1;
             tabPageWatchdog.BackgroundImageLayout = ImageLayout.Stretch;
-
-            bgImage.Dispose();
-            layerstackImage.Dispose();
         }
 
         /// <summary>

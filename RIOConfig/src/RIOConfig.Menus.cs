@@ -101,9 +101,9 @@ namespace RIOConfig
                     if (IsConnectedToRIO(false))
                     {
                         // get config from the RIO to provide a full configuration file
-                        if (RioModule.ReadAllInputData(RIOPortIO.Port, out InputConf, 3, 0, 10) == false)
+                        if (RioModule.ReadAllInputData(RIOPortIO.Port, out InputConf, 3, 0, RioModule.NUMBER_RIO_INPUTS) == false)
                             throw new Exception("Failed to read input configuration.");
-                        if (RioModule.ReadAllOutputData(RIOPortIO.Port, out OutputConf, 3, 0, 7) == false)
+                        if (RioModule.ReadAllOutputData(RIOPortIO.Port, out OutputConf, 3, 0, RioModule.NUMBER_RIO_OUTPUTS) == false)
                             throw new Exception("Failed to read output configuration.");
                         if (RioModule.ReadAllNetworkInformation(RIOPortIO.Port, out NetworkInfo, 3) == false)
                             throw new Exception("Failed to read network configuration.");
@@ -350,9 +350,9 @@ namespace RIOConfig
                 AutoUpdaterDotNET.AutoUpdater.Start("http://updates.example/software/UpdateRIOConfigTool.xml");
 
             }
-            catch (Exception Exep)
+            catch (Exception ex)
             {
-                MessageBox.Show(Exep.Message, "Check for updates", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, "Check for updates", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
         }

@@ -1080,7 +1080,7 @@ namespace RIOConfig
 
                 // On success, cfg is passed to UpdateInputControls, which applies only the keys it
                 // contains.
-                bool result = RioModule.ReadAllInputData(RIOPortIO.Port, out cfg, 3, 0, 10);
+                bool result = RioModule.ReadAllInputData(RIOPortIO.Port, out cfg, 3, 0, RioModule.NUMBER_RIO_INPUTS);
 
                 if (result == true)
                 {
@@ -1317,7 +1317,7 @@ namespace RIOConfig
             {
                 // Ten inputs, indexes 0 to 9, are gathered, so every control collection needs
                 // entries for those indexes. Unreadable fields are left out per input.
-                for (int iInputIndex = 0; iInputIndex < 10; iInputIndex++)
+                for (int iInputIndex = 0; iInputIndex < RioModule.NUMBER_RIO_INPUTS; iInputIndex++)
                 {
                     int association = 0;
                     if (this.GetCurrentInputAssociation(iInputIndex, out association))

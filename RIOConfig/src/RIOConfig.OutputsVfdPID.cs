@@ -38,7 +38,7 @@ namespace RIOConfig
                 // The configuration reaches the controls only on success. On failure the controls
                 // keep their previous values.
                 if (RioModule.ReadAllOutputData(RIOPortIO.Port, 
-                                                out outputConfiguration, 3, 0, 7))
+                                                out outputConfiguration, 3, 0, RioModule.NUMBER_RIO_OUTPUTS))
                 {
                     UpdateOutputControls(outputConfiguration);
                 }
@@ -176,7 +176,7 @@ namespace RIOConfig
                 // This count must match the number of entries in the association and polarity
                 // combo collections. A shorter collection stops the loop at the first missing
                 // index, and the outputs collected so far are returned.
-                const int outputCount = 7;
+                const int outputCount = RioModule.NUMBER_RIO_OUTPUTS;
                 for (int outputIndex = 0; outputIndex < outputCount; outputIndex++)
                 {
                     int association = 0;
@@ -564,12 +564,12 @@ namespace RIOConfig
                 // treated as a custom one.
                 foreach (object o in comboBoxPIDFeedbackAddress.Items)
                 {
-                   RIOInputOutputComboItem isn =    o as RIOInputOutputComboItem;
+                   RIOInputOutputComboItem comboItem = o as RIOInputOutputComboItem;
 
-                   int intValue = isn.Function;
+                   int intValue = comboItem.Function;
                    if (intValue.ToString() == vfdPIDInfo.ProcessVariableAddress)
                    {
-                      comboBoxPIDFeedbackAddress.SelectedValue = isn;
+                      comboBoxPIDFeedbackAddress.SelectedValue = comboItem;
                       customSourceInUse = false;
                       break;
                    }
@@ -600,24 +600,24 @@ namespace RIOConfig
 
                 foreach (object o in comboBoxVfdMode.Items)
                 {
-                    RIOInputOutputComboItem isn = o as RIOInputOutputComboItem;
+                    RIOInputOutputComboItem comboItem = o as RIOInputOutputComboItem;
 
-                    int intValue = isn.Function;
+                    int intValue = comboItem.Function;
                     if (intValue.ToString() == vfdPIDInfo.Mode)
                     {
-                        comboBoxVfdMode.SelectedValue = isn;
+                        comboBoxVfdMode.SelectedValue = comboItem;
                         break;
                     }
                 }
 
                 foreach (object o in comboBoxModbusErrorMode.Items)
                 {
-                    RIOInputOutputComboItem isn = o as RIOInputOutputComboItem;
+                    RIOInputOutputComboItem comboItem = o as RIOInputOutputComboItem;
 
-                    int intValue = isn.Function;
+                    int intValue = comboItem.Function;
                     if (intValue.ToString() == vfdPIDInfo.ModbusErrorMode)
                     {
-                        comboBoxModbusErrorMode.SelectedValue = isn;
+                        comboBoxModbusErrorMode.SelectedValue = comboItem;
                         break;
                     }
                 }
@@ -649,7 +649,7 @@ namespace RIOConfig
                 float floatValue;
                 bool firmwareSupportsReverseRampDuration;
                 bool firmwareSupportsModbusErrorMode;
-                bool unknownFirwareVersion;
+                bool unknownFirmwareVersion;
 
                 // A null selection throws here and is reported through the exception handler
                 // below.
@@ -843,9 +843,9 @@ namespace RIOConfig
                         RIOInformation.FirmwareVersion >= new VersionNumber(1, 1, 1);
                         
                     firmwareSupportsModbusErrorMode = IsConnectedToRIO(false) && RIOInformation.FirmwareVersion >= new VersionNumber(1, 1, 6);
-                    unknownFirwareVersion = !IsConnectedToRIO(false);//if not connected we assume it is compatible with any firmware
+                    unknownFirmwareVersion = !IsConnectedToRIO(false);//if not connected we assume it is compatible with any firmware
 
-                   if (firmwareSupportsReverseRampDuration || unknownFirwareVersion)
+                   if (firmwareSupportsReverseRampDuration || unknownFirmwareVersion)
                 {
                     floatValue = 0;
                     if (float.TryParse(maskedTextBoxVfdOutputFrequencyFactor.Text,
@@ -897,7 +897,7 @@ namespace RIOConfig
 
                     // This block sits inside the 1.1.1 block, so it relies on every 1.1.6 firmware
                     // also passing the 1.1.1 test.
-                    if (firmwareSupportsModbusErrorMode || unknownFirwareVersion)
+                    if (firmwareSupportsModbusErrorMode || unknownFirmwareVersion)
                     {
                        
 

@@ -419,7 +419,7 @@ namespace RIOConfig
             buttonUpdate.Visible = false;
             checkBoxRecovery.Visible = false;
             // A true result also means the file grid has been filled and a row selected.
-            if (GetRIOFirmare(true))
+            if (GetRIOFirmware(true))
             {
                 if (IsConnectedToRIO(false))
                 {
@@ -468,7 +468,7 @@ namespace RIOConfig
         /// </summary>
         /// <param name="bShowMsg"></param>
         /// <returns></returns>
-        private bool GetRIOFirmare(bool bShowMsg)
+        private bool GetRIOFirmware(bool bShowMsg)
         {
             bool bFileFound = false;
 
