@@ -95,7 +95,7 @@ namespace PrinoZa.BluetoothLE
             try
             {
                 Match multipleMbRequestMatch = Regex.Match(replyStr, MULTIPLE_REGISTER_REQUEST_PATTERN);
-                Match muliwriteMbMatch = Regex.Match(replyStr, MULTIPLE_REGISTER_WRITE_PATTERN);
+                Match multiWriteMbMatch = Regex.Match(replyStr, MULTIPLE_REGISTER_WRITE_PATTERN);
 
                 // The read form is tested before the write form. A read match starts a new
                 // accumulation and discards earlier data.
@@ -106,7 +106,7 @@ namespace PrinoZa.BluetoothLE
                     Data = null;
                     DataString = string.Empty;
                 }
-                else if (muliwriteMbMatch.Success)
+                else if (multiWriteMbMatch.Success)
                 {
                     // we have just written a multiple registers. Nothing to save on the datacollection
                     ModbusDataRequest = false;

@@ -301,19 +301,19 @@ namespace PrinoZa.BluetoothLE
         /// </summary>
         private bool SendCommand(string cmdStr)
         {
-            bool commsSucess = false;
+            bool commsSuccess = false;
             try
             {
                 byte[] data;
-                string thiesString = "\r\n" + cmdStr + "\r\n";
-                data = Encoding.ASCII.GetBytes(thiesString);
+                string commandString = "\r\n" + cmdStr + "\r\n";
+                data = Encoding.ASCII.GetBytes(commandString);
                 if (Client.WriteCharacteristicValue(DataExchangeCharacteristic, data, wclBluetooth.wclGattProtectionLevel.plNone) == 0)
                 {
-                    commsSucess = true;
+                    commsSuccess = true;
                 }
                 else
                 {
-                    commsSucess = false;
+                    commsSuccess = false;
                 }
             }
             catch (Exception ex)
@@ -321,7 +321,7 @@ namespace PrinoZa.BluetoothLE
 
             }
 
-            return commsSucess;
+            return commsSuccess;
         }
 
         /// <summary>

@@ -533,7 +533,7 @@ namespace PrinoZa.ConsoleServices
             // also needs the text after the last match to equal writeValue once CR, LF and "$" are
             // removed and spaces trimmed. Read mode needs that text to still contain CR, LF and
             // "$" before cleaning.
-            bool OperationSucces = false;
+            bool operationSuccess = false;
             readValue = string.Empty;
             Stopwatch sw = new Stopwatch();
 
@@ -678,7 +678,7 @@ namespace PrinoZa.ConsoleServices
                                             if (readValue.Equals(writeValue))
                                             {
                                                 WriteToDebugFile("Read value => " + readValue);
-                                                OperationSucces = true;
+                                                operationSuccess = true;
                                                 break;
                                             }
                                         }
@@ -691,7 +691,7 @@ namespace PrinoZa.ConsoleServices
                                         // in transit keeps polling.
                                         if (FinalStr.Contains("\n") && FinalStr.Contains("\r") && FinalStr.Contains("$"))
                                         {
-                                            OperationSucces = true;
+                                            operationSuccess = true;
                                             break;
                                         }
                                     }
@@ -702,7 +702,7 @@ namespace PrinoZa.ConsoleServices
                     } while (sw.ElapsedMilliseconds < msTimeout);
                     sw.Stop();
                     WriteToDebugFile("Read time => " + sw.ElapsedMilliseconds.ToString() + " mS");
-                    if (OperationSucces == true)
+                    if (operationSuccess == true)
                     {
                         break;
                     }
@@ -747,7 +747,7 @@ namespace PrinoZa.ConsoleServices
             }
 
 
-            return OperationSucces;
+            return operationSuccess;
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using PrinoZa.DeviceUtils;
 using System;
 
 namespace PrinoZa.DeviceUtils

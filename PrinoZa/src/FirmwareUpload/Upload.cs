@@ -242,7 +242,7 @@ namespace PrinoZa.FirmwareUpload
                         uf.Port.ReadTimeout = 5;
                     }
 
-                    List<string> slapTimes = new List<string>();
+                    List<string> elapsedTimes = new List<string>();
                     DateTime last_send_time = DateTime.Now;
                     int numberOfTimesNoResponseReceived = 0;
                     int last_offset = -1;
@@ -443,7 +443,7 @@ namespace PrinoZa.FirmwareUpload
 
                                 object bye_value = 0;
                                 TimeSpan elapsed = DateTime.Now - last_send_time;
-                                slapTimes.Add(elapsed.TotalMilliseconds.ToString());
+                                elapsedTimes.Add(elapsed.TotalMilliseconds.ToString());
                                 Type bye_type = typeof(uint);
                                 polled_message.GetArgument(0).Read(ref bye_value, bye_type);
                                 uint bye_code = (uint)bye_value;
@@ -506,7 +506,7 @@ namespace PrinoZa.FirmwareUpload
                             uploadCompletionInfo.Result = UploadCompletionInfo.UploadResult.FAILED;
                             uploadCompletionInfo.Success = false;
                             TimeSpan elapsed = DateTime.Now - last_send_time;
-                            slapTimes.Add(elapsed.TotalMilliseconds.ToString());
+                            elapsedTimes.Add(elapsed.TotalMilliseconds.ToString());
                             result = false;
                             upload_run_finished = true;
                             break;

@@ -855,12 +855,12 @@ namespace PrinoZa.KeyPadAndLogger
                                         // current series is filtered.
                                         if (parsedTimestamp && hasHiSPColumn)
                                         {
-                                            dataPoint = new DataPoint(dtTimeStamp.ToOADate(), (double)activeHiSP);
+                                            dataPoint = new DataPoint(dtTimeStamp.ToOADate(), activeHiSP);
                                             decodedData.ActiveHiSPCollection.Add(dataPoint);
                                         }
                                         if (parsedTimestamp && hasLoSPColumn)
                                         {
-                                            dataPoint = new DataPoint(dtTimeStamp.ToOADate(), (double)activeLoSP);
+                                            dataPoint = new DataPoint(dtTimeStamp.ToOADate(), activeLoSP);
                                             decodedData.ActiveLoSPCollection.Add(dataPoint);
                                         }
 
@@ -872,7 +872,7 @@ namespace PrinoZa.KeyPadAndLogger
                                                 // is left out.
                                                 if (currentValue > filter.CurrentThreshold)
                                                 {
-                                                    dataPoint = new DataPoint(dtTimeStamp.ToOADate(), (double)currentValue);
+                                                    dataPoint = new DataPoint(dtTimeStamp.ToOADate(), currentValue);
                                                     decodedData.DecodedCurrentCollection.Add(dataPoint);
                                                 }
 
@@ -884,13 +884,13 @@ namespace PrinoZa.KeyPadAndLogger
                                                 // all under this filter.
                                                 if ((hasRunningColumn == true) && runningValue >= 1)
                                                 {
-                                                    dataPoint = new DataPoint(dtTimeStamp.ToOADate(), (double)currentValue);
+                                                    dataPoint = new DataPoint(dtTimeStamp.ToOADate(), currentValue);
                                                     decodedData.DecodedCurrentCollection.Add(dataPoint);
                                                 }
                                             }
                                             else
                                             {
-                                                dataPoint = new DataPoint(dtTimeStamp.ToOADate(), (double)currentValue);
+                                                dataPoint = new DataPoint(dtTimeStamp.ToOADate(), currentValue);
                                                 decodedData.DecodedCurrentCollection.Add(dataPoint);
                                             }
                                         }
@@ -905,7 +905,7 @@ namespace PrinoZa.KeyPadAndLogger
                                             {
                                                 if (currentValue > filter.CurrentThreshold)
                                                 {
-                                                    dataPoint = new DataPoint((double)voltage, (double)currentValue);
+                                                    dataPoint = new DataPoint(voltage, currentValue);
                                                     decodedData.DecodedCurrentCollection.Add(dataPoint);
                                                 }
                                             }
@@ -913,13 +913,13 @@ namespace PrinoZa.KeyPadAndLogger
                                             {
                                                 if ((hasRunningColumn == true) && (runningValue >= 1))
                                                 {
-                                                    dataPoint = new DataPoint((double)voltage, (double)currentValue);
+                                                    dataPoint = new DataPoint(voltage, currentValue);
                                                     decodedData.DecodedCurrentCollection.Add(dataPoint);
                                                 }
                                             }
                                             else
                                             {
-                                                dataPoint = new DataPoint((double)voltage, (double)currentValue);
+                                                dataPoint = new DataPoint(voltage, currentValue);
                                                 decodedData.DecodedCurrentCollection.Add(dataPoint);
                                             }
 
@@ -927,12 +927,12 @@ namespace PrinoZa.KeyPadAndLogger
                                         }
                                         if (hasVoltageColumn && hasHiSPColumn)
                                         {
-                                            dataPoint = new DataPoint((double)voltage, (double)activeHiSP);
+                                            dataPoint = new DataPoint(voltage, activeHiSP);
                                             decodedData.ActiveHiSPCollection.Add(dataPoint);
                                         }
                                         if (hasVoltageColumn && hasLoSPColumn)
                                         {
-                                            dataPoint = new DataPoint((double)voltage, (double)activeLoSP);
+                                            dataPoint = new DataPoint(voltage, activeLoSP);
                                             decodedData.ActiveLoSPCollection.Add(dataPoint);
                                         }
                                     }
@@ -1168,25 +1168,25 @@ namespace PrinoZa.KeyPadAndLogger
 
                                 if (xAxisType == X_AXIS_TYPE.DateTime)
                                 {
-                                    var dataPoint = new DataPoint(dtTimeStamp.ToOADate(), (double)activeHiSP);
+                                    var dataPoint = new DataPoint(dtTimeStamp.ToOADate(), activeHiSP);
                                     decodedData.ActiveHiSPCollection.Add(dataPoint);
-                                    dataPoint = new DataPoint(dtTimeStamp.ToOADate(), (double)activeLoSP);
+                                    dataPoint = new DataPoint(dtTimeStamp.ToOADate(), activeLoSP);
                                     decodedData.ActiveLoSPCollection.Add(dataPoint);
                                     // E.g. running 0 with current 0.1 is dropped, while running 0
                                     // with current 0.2 is kept.
                                     if ((runningValue >= 1) || (currentValue > 0.1))
                                     {
-                                        dataPoint = new DataPoint(dtTimeStamp.ToOADate(), (double)currentValue);
+                                        dataPoint = new DataPoint(dtTimeStamp.ToOADate(), currentValue);
                                         decodedData.DecodedCurrentCollection.Add(dataPoint);
                                     }
                                 }
                                 else
                                 {
-                                    var dataPoint = new DataPoint((double)voltage, (double)currentValue);
+                                    var dataPoint = new DataPoint(voltage, currentValue);
                                     decodedData.DecodedCurrentCollection.Add(dataPoint);
-                                    dataPoint = new DataPoint((double)voltage, (double)activeHiSP);
+                                    dataPoint = new DataPoint(voltage, activeHiSP);
                                     decodedData.ActiveHiSPCollection.Add(dataPoint);
-                                    dataPoint = new DataPoint((double)voltage, (double)activeLoSP);
+                                    dataPoint = new DataPoint(voltage, activeLoSP);
                                     decodedData.ActiveLoSPCollection.Add(dataPoint);
                                 }
                             }

@@ -2446,7 +2446,7 @@ namespace PrinoZa.RIO
 
         }
         #endregion
-        #region Output Configuratiuon
+        #region Output Configuration
         /// <summary>
         /// Reads all of the outputs
         /// </summary>

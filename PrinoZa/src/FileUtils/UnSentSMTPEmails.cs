@@ -108,7 +108,7 @@ namespace PrinoZa.FileUtils
         /// </summary>
         private List<UnsentServiceEmail> GetUnsentServiceEmails()
         {
-            List<UnsentServiceEmail> uSE = new List<UnsentServiceEmail>();
+            List<UnsentServiceEmail> serviceEmails = new List<UnsentServiceEmail>();
             try
             {
                 if (File.Exists(mUnsentSMTPEmailsFileName))
@@ -116,7 +116,7 @@ namespace PrinoZa.FileUtils
                     using (TextReader reader = new StreamReader(mUnsentSMTPEmailsFileName))
                     {
                         XmlSerializer deserializer = new XmlSerializer(typeof(UnSentSMTPEmails));
-                        uSE = (deserializer.Deserialize(reader) as UnSentSMTPEmails).mServiceFileCollection;
+                        serviceEmails = (deserializer.Deserialize(reader) as UnSentSMTPEmails).mServiceFileCollection;
                     }
                 }
             }
@@ -125,12 +125,12 @@ namespace PrinoZa.FileUtils
                 throw;
             }
 
-            return uSE;
+            return serviceEmails;
         }
 
         private List<UnsentRalvoRaEmail> GetUnsentRalvoRaEmails()
         {
-            List<UnsentRalvoRaEmail> uSE = new List<UnsentRalvoRaEmail>();
+            List<UnsentRalvoRaEmail> ralvoRaEmails = new List<UnsentRalvoRaEmail>();
             try
             {
                 if (File.Exists(mUnsentSMTPEmailsFileName))
@@ -138,7 +138,7 @@ namespace PrinoZa.FileUtils
                     using (TextReader reader = new StreamReader(mUnsentSMTPEmailsFileName))
                     {
                         XmlSerializer deserializer = new XmlSerializer(typeof(UnSentSMTPEmails));
-                        uSE = (deserializer.Deserialize(reader) as UnSentSMTPEmails).mRalvoRaCollection;
+                        ralvoRaEmails = (deserializer.Deserialize(reader) as UnSentSMTPEmails).mRalvoRaCollection;
                     }
                 }
             }
@@ -147,12 +147,12 @@ namespace PrinoZa.FileUtils
                 throw;
             }
 
-            return uSE;
+            return ralvoRaEmails;
         }
 
         private List<NonActionedAquaAPIUpdate> GetNonActionedAquaAPIUpdates()
         {
-            List<NonActionedAquaAPIUpdate> usE = new List<NonActionedAquaAPIUpdate>();
+            List<NonActionedAquaAPIUpdate> apiUpdates = new List<NonActionedAquaAPIUpdate>();
             try
             {
                 if (File.Exists(mUnsentSMTPEmailsFileName))
@@ -160,7 +160,7 @@ namespace PrinoZa.FileUtils
                     using (TextReader reader = new StreamReader(mUnsentSMTPEmailsFileName))
                     {
                         XmlSerializer deserializer = new XmlSerializer(typeof(UnSentSMTPEmails));
-                        usE = (deserializer.Deserialize(reader) as UnSentSMTPEmails).mAquaAPICollection;
+                        apiUpdates = (deserializer.Deserialize(reader) as UnSentSMTPEmails).mAquaAPICollection;
                     }
                 }
             }
@@ -169,7 +169,7 @@ namespace PrinoZa.FileUtils
                 throw;
             }
 
-            return usE;
+            return apiUpdates;
         }
 
         /// <summary>
@@ -181,9 +181,9 @@ namespace PrinoZa.FileUtils
             int nRet = 0;
             try
             {
-                List<UnsentServiceEmail> uSE = GetUnsentServiceEmails();
-                List<UnsentRalvoRaEmail> uAE = GetUnsentRalvoRaEmails();
-                nRet = uSE.Count() + uAE.Count();
+                List<UnsentServiceEmail> serviceEmails = GetUnsentServiceEmails();
+                List<UnsentRalvoRaEmail> ralvoRaEmails = GetUnsentRalvoRaEmails();
+                nRet = serviceEmails.Count() + ralvoRaEmails.Count();
             }
             catch (Exception)
             {
@@ -198,8 +198,8 @@ namespace PrinoZa.FileUtils
             int nRet = 0;
             try
             {
-                List<NonActionedAquaAPIUpdate> uAE = GetNonActionedAquaAPIUpdates();
-                nRet = uAE.Count();
+                List<NonActionedAquaAPIUpdate> apiUpdates = GetNonActionedAquaAPIUpdates();
+                nRet = apiUpdates.Count();
             }
             catch (Exception)
             {
@@ -217,12 +217,12 @@ namespace PrinoZa.FileUtils
         public void AddToServiceUnsentEmails(string msgSubject, string msgBody, List<FileAndMD5Hash> fileCollection, List<string> emailRecipients)
         {
 
-            UnsentServiceEmail uSE = new UnsentServiceEmail(msgSubject, msgBody, fileCollection, emailRecipients);
+            UnsentServiceEmail serviceEmail = new UnsentServiceEmail(msgSubject, msgBody, fileCollection, emailRecipients);
             if (mSendServerSMTPMailBGW.IsBusy)
             {
                 // A send run is in progress: its completion rewrites the file with what is still
                 // unsent, this item included.
-                mStillUnsentServiceFileCollection.Add(uSE);
+                mStillUnsentServiceFileCollection.Add(serviceEmail);
                 return;
             }
 
@@ -233,7 +233,7 @@ namespace PrinoZa.FileUtils
             mAquaAPICollection.Clear();
             mAquaAPICollection = GetNonActionedAquaAPIUpdates();
 
-            mServiceFileCollection.Add(uSE);
+            mServiceFileCollection.Add(serviceEmail);
             using (TextWriter writer = new StreamWriter(mUnsentSMTPEmailsFileName))
             {
 
@@ -249,12 +249,12 @@ namespace PrinoZa.FileUtils
         public void AddToRalvoRaUnsentEmails(string msgSubject, string msgBody, List<FileAndMD5Hash> fileCollection, List<string> emailRecipients)
         {
 
-            UnsentRalvoRaEmail uSE = new UnsentRalvoRaEmail(msgSubject, msgBody, fileCollection, emailRecipients);
+            UnsentRalvoRaEmail ralvoRaEmail = new UnsentRalvoRaEmail(msgSubject, msgBody, fileCollection, emailRecipients);
             if (mSendServerSMTPMailBGW.IsBusy)
             {
                 // A send run is in progress: its completion rewrites the file with what is still
                 // unsent, this item included.
-                mStillUnsentRalvoRaCollection.Add(uSE);
+                mStillUnsentRalvoRaCollection.Add(ralvoRaEmail);
                 return;
             }
             mServiceFileCollection.Clear();
@@ -263,7 +263,7 @@ namespace PrinoZa.FileUtils
             mRalvoRaCollection = GetUnsentRalvoRaEmails();
             mAquaAPICollection.Clear();
             mAquaAPICollection = GetNonActionedAquaAPIUpdates();
-            mRalvoRaCollection.Add(uSE);
+            mRalvoRaCollection.Add(ralvoRaEmail);
             using (TextWriter writer = new StreamWriter(mUnsentSMTPEmailsFileName))
             {
 
