@@ -29,7 +29,7 @@ namespace PrinoZa.Tests
                     Assert.Equal(new[] { "Search", "Firmware", "Inputs", "Outputs", "Network", "Watchdog", "VFD/PID" },
                         tabs.TabPages.Cast<TabPage>().Select(p => p.Text).ToArray());
                     Assert.Equal("Search for RIO", Field<Button>(form, "buttonSearch").Text);
-                    Assert.False(Field<ToolStripMenuItem>(form, "commandWindowToolStripMenuItem1").Enabled);
+                    Assert.False(Field<ToolStripMenuItem>(form, "commandWindowToolStripMenuItem").Enabled);
                     Assert.NotNull(Field<TabPage>(form, "tabPageSearch").BackgroundImage);
 
                     Assert.Equal(8, Field<ComboBox>(form, "comboBoxTcpWatchdogMode").Items.Count);

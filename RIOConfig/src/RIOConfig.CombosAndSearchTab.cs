@@ -673,7 +673,7 @@ namespace RIOConfig
                             InitializeVfdModeCombo(comboBoxVfdMode);
                         }
 
-                        commandWindowToolStripMenuItem1.Enabled = true;
+                        commandWindowToolStripMenuItem.Enabled = true;
                         openToolStripMenuItem.Enabled = true;
                         saveToolStripMenuItem.Enabled = true;
 

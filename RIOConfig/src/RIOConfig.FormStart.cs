@@ -294,7 +294,7 @@ namespace RIOConfig
             ReadRIOSettings = null;
             // The command window stays disabled until a module is connected. ClosePort disables it
             // again on disconnect.
-            commandWindowToolStripMenuItem1.Enabled = false;
+            commandWindowToolStripMenuItem.Enabled = false;
         }
 
         /// <summary>
@@ -432,7 +432,7 @@ namespace RIOConfig
                 RioStatus = RioConnectionStatus.NotConnected;
                 SetSearchControlsState(false);
                 UpdateSearchButton();
-                commandWindowToolStripMenuItem1.Enabled = false;
+                commandWindowToolStripMenuItem.Enabled = false;
                 // The write button is set through the ThreadSafe helper rather than directly,
                 // unlike the other controls here.
                 ThreadSafe.SetControlProperty(buttonWriteSettings, "Enabled", false);

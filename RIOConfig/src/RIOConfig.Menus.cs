@@ -395,16 +395,16 @@ namespace RIOConfig
         {
             try
             {
-                string RIO_FileStorageLocation = LocalAppFiles.GetRIOAppFilesLocation();
+                string rioFileStorageLocation = LocalAppFiles.GetRIOAppFilesLocation();
 
-                Program.ShellOpen(RIO_FileStorageLocation);
+                Program.ShellOpen(rioFileStorageLocation);
             }
             catch (Exception)
             {
             }
         }
 
-        private void commandWindowToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void commandWindowToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (IsConnectedToRIO(false) == true)
             {

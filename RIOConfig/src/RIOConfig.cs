@@ -347,7 +347,7 @@ namespace RIOConfig
         private Button buttonReadAllVfdPID;
         private PictureBox pictureBox7;
         private ToolStripMenuItem utilitiesToolStripMenuItem;
-        private ToolStripMenuItem commandWindowToolStripMenuItem1;
+        private ToolStripMenuItem commandWindowToolStripMenuItem;
         private TableLayoutPanel tableLayoutPanelVfdMode;
         private Label LabelForwardSpeed;
         private Label LabelReverseRampDuration;
